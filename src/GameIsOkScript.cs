@@ -1,0 +1,38 @@
+using DG.Tweening;
+using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
+
+/// <summary>
+/// Start button for a level; each click spends one of today's level attempts.
+/// </summary>
+public class GameIsOkScript : MonoBehaviour, IPointerClickHandler
+{
+    private PointerMoveScript pointer_Script;
+    public Image zhedang;
+    // Start is called before the first frame update
+    void Start()
+    {
+        GameObject obj = GameObject.Find("DirectionBoard/Pointer") as GameObject;
+        pointer_Script = GameObject.Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>();
+    }
+    public void OnPointerClick(PointerEventData eventData)
+    {
+        // Reset on every call, so this check never blocks a repeat click.
+        int myCount = 0;
+        if (pointer_Script != null && myCount == 0)
+        {
+            UnityDoDesSingle<StatisticsManager>.Get.StartLevel(GameControllerScript.Instance.LevelNum);
+            // The tutorial hint shows only while its counter is at most 7 and only on level 1.
+            if (PlayerPrefs.GetInt("TeldenoXinShouZhiYincount") <= 7 && GameControllerScript.Instance.LevelNum < 2) {
+                TeldenoXinShouZhiYin.TeldenoXinShou();
+            }
+            pointer_Script.PlayGame();
+            zhedang.enabled = true;
+            // Spends one attempt from the daily cap kept in PlayerPrefs.
+            PlayGameUIScript.Level_TodayMaxNum--;
+            myCount++;
+        }
+
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+public class GameLoadScript : MonoBehaviour
+{
+    void Start()
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+using DG.Tweening;
+using UnityEngine.UI;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class UpLevelShowScript : MonoBehaviour
+{
+}
