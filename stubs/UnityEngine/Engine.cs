@@ -1,0 +1,180 @@
+// Engine stand-in: not Unity. Clock, input, settings storage, resources, log, media placeholders and the
+// device bridge, as plain as the game's scripts allow.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public static class Time
+    {
+        /// <summary>A simulated clock: every frame is 1/60 s.</summary>
+        public static float deltaTime => 1f / 60f;
+        public static float time => (float)StandIn.now;
+        public static int frameCount { get; internal set; }
+    }
+
+    public static class Input
+    {
+        internal static bool held, down, up;
+        public static Vector3 mousePosition { get; internal set; }
+        public static bool GetMouseButtonDown(int button) => button == 0 && down;
+        public static bool GetMouseButtonUp(int button) => button == 0 && up;
+        public static bool GetMouseButton(int button) => button == 0 && held;
+        internal static void EndFrame() { down = up = false; }
+        internal static void Clear() { held = down = up = false; mousePosition = Vector3.zero; }
+    }
+
+    public static class Application
+    {
+        public static int targetFrameRate = -1;
+        public static string streamingAssetsPath => StandIn.StreamingAssetsPath;
+        public static string persistentDataPath => StandIn.PersistentDataPath;
+        public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
+    }
+
+    /// <summary>Kept in memory and written through to a file under persistentDataPath.</summary>
+    public static class PlayerPrefs
+    {
+        static readonly Dictionary<string, string> values = new Dictionary<string, string>();
+        static string FilePath => Path.Combine(StandIn.PersistentDataPath, "PlayerPrefs.txt");
+
+        internal static void Load()
+        {
+            values.Clear();
+            if (!File.Exists(FilePath)) return;
+            foreach (var line in File.ReadAllLines(FilePath))
+            {
+                int tab = line.IndexOf('\t');
+                if (tab > 0) values[Uri.UnescapeDataString(line.Substring(0, tab))] = Uri.UnescapeDataString(line.Substring(tab + 1));
+            }
+        }
+
+        public static void Save() =>
+            File.WriteAllLines(FilePath, values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(kv.Value)));
+
+        static void Set(string key, string value) { values[key] = value; Save(); }
+        static string Get(string key, char type) => values.TryGetValue(key, out var v) && v[0] == type ? v.Substring(1) : null;
+
+        public static bool HasKey(string key) => values.ContainsKey(key);
+        public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
+        public static void DeleteAll() { values.Clear(); Save(); }
+        public static void SetInt(string key, int value) => Set(key, "i" + value.ToString(CultureInfo.InvariantCulture));
+        public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture));
+        public static void SetString(string key, string value) => Set(key, "s" + value);
+        public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
+        public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string s ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
+        public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
+    }
+
+    public static class Resources
+    {
+        internal static readonly Dictionary<(Type, string), Object> cache = new Dictionary<(Type, string), Object>();
+
+        /// <summary>A prefab the host registered under the path, else null as for a missing one; art is a
+        /// blank placeholder named after the path's last part.</summary>
+        public static T Load<T>(string path) where T : Object
+        {
+            if (typeof(T) == typeof(GameObject) || typeof(T) == typeof(Object)) return StandIn.LoadPrefab(path) as T;
+            if (!typeof(Sprite).IsAssignableFrom(typeof(T)) && !typeof(Texture).IsAssignableFrom(typeof(T))
+                && !typeof(AudioClip).IsAssignableFrom(typeof(T)) && !typeof(AnimationClip).IsAssignableFrom(typeof(T))) return null;
+            if (!cache.TryGetValue((typeof(T), path), out var o))
+            {
+                o = (Object)Activator.CreateInstance(typeof(T), true);
+                o.name = path.Split('/').Last();
+                cache[(typeof(T), path)] = o;
+            }
+            return (T)o;
+        }
+        public static Object Load(string path) => Load<Object>(path);
+    }
+
+    public static class Debug
+    {
+        public static void Log(object message) => Write(message?.ToString() ?? "Null");
+        public static void LogWarning(object message) => Write(message?.ToString());
+        public static void LogError(object message) => Write(message?.ToString());
+        static void Write(string line)
+        {
+            StandIn.Log.Add(line);
+            StandIn.LogWriter?.WriteLine(line);
+        }
+    }
+
+    public class Sprite : Object { }
+    public class Texture : Object { public int width, height; }
+    public class Texture2D : Texture
+    {
+        public Texture2D(int width, int height) { this.width = width; this.height = height; }
+        internal Texture2D() { }
+    }
+    public class AudioClip : Object { }
+    public class AnimationClip : Object { public float length = 1; }
+
+    public struct AnimatorStateInfo { public float length; }
+
+    public class Animator : Behaviour
+    {
+        [NonSerialized] string state;
+        public void Play(string stateName) { state = stateName; }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
+            new AnimatorStateInfo { length = state != null && StandIn.AnimatorLengths.TryGetValue(state, out var l) ? l : 1 };
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public void PlayOneShot(AudioClip clip) => Debug.Log("PlayOneShot " + (clip != null ? clip.name : "null"));
+    }
+
+    public class Camera : Behaviour
+    {
+        public float fieldOfView = 60;
+        public float aspect = 9f / 16f;
+    }
+
+    /// <summary>The device stand-in: answers from StandIn.Java, else the type's default.</summary>
+    public class AndroidJavaObject
+    {
+        protected readonly string className;
+        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        protected object Answer(string member, object[] args) =>
+            StandIn.Java.TryGetValue(className + "." + member, out var v) ? (v is Func<object[], object> f ? f(args) : v) : null;
+        public T CallStatic<T>(string methodName, params object[] args) => Answer(methodName, args) is T t ? t : default;
+        public void CallStatic(string methodName, params object[] args) { Debug.Log(className + "." + methodName); Answer(methodName, args); }
+        public T GetStatic<T>(string fieldName) => Answer(fieldName, new object[0]) is T t ? t : default;
+        public T Call<T>(string methodName, params object[] args) => Answer(methodName, args) is T t ? t : default;
+        public void Call(string methodName, params object[] args) => Answer(methodName, args);
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        internal string sceneName;
+        public bool isDone { get; internal set; }
+        public float progress { get; internal set; }
+        public bool allowSceneActivation { get; set; } = true;
+    }
+
+    /// <summary>Reads a file path (or a file: URL) at once.</summary>
+    public class WWW : IDisposable
+    {
+        public WWW(string url)
+        {
+            string path = url.StartsWith("file://") ? new Uri(url).LocalPath : url;
+            try { bytes = File.ReadAllBytes(path); }
+            catch (Exception e) { error = e.Message; bytes = new byte[0]; }
+        }
+        public bool isDone => true;
+        public string error { get; }
+        public byte[] bytes { get; }
+        public string text => System.Text.Encoding.UTF8.GetString(bytes);
+        public void Dispose() { }
+    }
+}

@@ -1,0 +1,91 @@
+// Engine stand-in: not Unity. Web requests go through HttpClient, synchronously inside SendWebRequest; the
+// host names in the game's URLs are mapped to this machine by StandIn.HostMap.
+using System;
+using System.Net.Http;
+
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequestAsyncOperation : AsyncOperation
+    {
+        public UnityWebRequest webRequest { get; internal set; }
+    }
+
+    public class UnityWebRequest : IDisposable
+    {
+        static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        public enum Result { InProgress, Success, ConnectionError, ProtocolError, DataProcessingError }
+
+        public string url { get; set; }
+        public string method { get; set; } = "GET";
+        public DownloadHandler downloadHandler { get; set; }
+        public long responseCode { get; private set; }
+        public string error { get; private set; }
+        public bool isDone { get; private set; }
+        public Result result { get; private set; }
+        public bool isNetworkError => result == Result.ConnectionError;
+        public bool isHttpError => result == Result.ProtocolError;
+
+        public UnityWebRequest(string url) { this.url = url; }
+        public static UnityWebRequest Get(string uri) => new UnityWebRequest(uri) { downloadHandler = new DownloadHandlerBuffer() };
+
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            try
+            {
+                using var response = client.Send(new HttpRequestMessage(new HttpMethod(method), Mapped(url)));
+                responseCode = (long)response.StatusCode;
+                using var stream = response.Content.ReadAsStream();
+                using var buffer = new System.IO.MemoryStream();
+                stream.CopyTo(buffer);
+                (downloadHandler ??= new DownloadHandlerBuffer()).Receive(buffer.ToArray());
+                if (response.IsSuccessStatusCode) result = Result.Success;
+                else { result = Result.ProtocolError; error = "HTTP/1.1 " + responseCode; }
+            }
+            catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException || e is UriFormatException)
+            {
+                result = Result.ConnectionError;
+                error = e.Message;
+            }
+            isDone = true;
+            return new UnityWebRequestAsyncOperation { webRequest = this, isDone = true, progress = 1 };
+        }
+
+        static string Mapped(string url)
+        {
+            var b = new UriBuilder(url);
+            if (StandIn.HostMap.TryGetValue(b.Host + ":" + b.Port, out var to) || StandIn.HostMap.TryGetValue(b.Host, out to))
+            {
+                var parts = to.Split(':');
+                b.Host = parts[0];
+                if (parts.Length > 1) b.Port = int.Parse(parts[1]);
+            }
+            return b.Uri.ToString();
+        }
+
+        public void Dispose() { }
+    }
+
+    public class DownloadHandler
+    {
+        public byte[] data { get; private set; } = new byte[0];
+        public string text => System.Text.Encoding.UTF8.GetString(data);
+        internal virtual void Receive(byte[] bytes) { data = bytes; }
+    }
+
+    public class DownloadHandlerBuffer : DownloadHandler { }
+
+    /// <summary>Gives a Texture2D placeholder sized from a PNG header when there is one.</summary>
+    public class DownloadHandlerTexture : DownloadHandler
+    {
+        public DownloadHandlerTexture(bool readable) { }
+        public Texture2D texture { get; private set; }
+        internal override void Receive(byte[] bytes)
+        {
+            base.Receive(bytes);
+            bool png = bytes.Length >= 24 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G';
+            texture = png ? new Texture2D(BigEndian(bytes, 16), BigEndian(bytes, 20)) : new Texture2D(0, 0);
+            texture.name = "downloaded";
+        }
+        static int BigEndian(byte[] b, int i) => b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3];
+    }
+}
