@@ -35,7 +35,7 @@ namespace UnityEngine
         public static void OpenURL(string url) => Debug.Log("OpenURL " + url);
     }
 
-    /// <summary>Kept in memory and written through to a file under persistentDataPath.</summary>
+    /// <summary>Kept in memory and written to a file under persistentDataPath at the end of each frame.</summary>
     public static class PlayerPrefs
     {
         static readonly Dictionary<string, string> values = new Dictionary<string, string>();
@@ -44,6 +44,7 @@ namespace UnityEngine
         internal static void Load()
         {
             values.Clear();
+            dirty = false;
             if (!File.Exists(FilePath)) return;
             foreach (var line in File.ReadAllLines(FilePath))
             {
@@ -52,15 +53,21 @@ namespace UnityEngine
             }
         }
 
-        public static void Save() =>
+        static bool dirty;
+        public static void Save()
+        {
             File.WriteAllLines(FilePath, values.Select(kv => Uri.EscapeDataString(kv.Key) + "\t" + Uri.EscapeDataString(kv.Value)));
+            dirty = false;
+        }
+        /// <summary>Writes what changed since the last write; the engine calls it at the end of each frame.</summary>
+        internal static void Flush() { if (dirty) Save(); }
 
-        static void Set(string key, string value) { values[key] = value; Save(); }
+        static void Set(string key, string value) { values[key] = value; dirty = true; }
         static string Get(string key, char type) => values.TryGetValue(key, out var v) && v[0] == type ? v.Substring(1) : null;
 
         public static bool HasKey(string key) => values.ContainsKey(key);
-        public static void DeleteKey(string key) { if (values.Remove(key)) Save(); }
-        public static void DeleteAll() { values.Clear(); Save(); }
+        public static void DeleteKey(string key) { dirty |= values.Remove(key); }
+        public static void DeleteAll() { values.Clear(); dirty = true; }
         public static void SetInt(string key, int value) => Set(key, "i" + value.ToString(CultureInfo.InvariantCulture));
         public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s" + value);
