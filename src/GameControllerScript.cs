@@ -467,7 +467,8 @@ public class GameControllerScript : MonoBehaviour
         PlayerPrefs.SetInt("getAwardCountOnLine",1);
         PlayerPrefs.DeleteKey("OnLineDownTimeGetAward");
 
-        PlayerPrefs.SetInt("LuckyDrow", 10);
+        PlayerPrefs.SetInt("LuckyDrowNumber", 10);
+        GetMoneyMessagerScript.WeatherGetMoney_Today = 0;
 
     }
     double[] StartJsonTaskDataDouble(int num)

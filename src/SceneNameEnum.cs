@@ -1,0 +1,7 @@
+/// <summary>
+/// Scene names, as SceneManager loads them.
+/// </summary>
+public enum SceneNameEnum
+{
+    GameScene,
+}

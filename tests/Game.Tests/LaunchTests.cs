@@ -1,0 +1,71 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Server;
+using UnityEngine;
+using Xunit;
+
+public class LaunchTests : GameTest, IDisposable
+{
+    readonly GameServer server;
+
+    public LaunchTests()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        server = GameServer.Start(port);
+        StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
+        StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
+    }
+
+    public void Dispose() => server.Dispose();
+
+    [Fact]
+    public void FirstStartMakesTheSaveAndTheNextStartReadsItBack()
+    {
+        StartGame();
+
+        Assert.Empty(StandIn.Errors);
+        Assert.Equal(5, StaticData.Ins.LinetaskdateDataAutoDate.Count);
+        Assert.Equal(6, StaticData.Ins.DailytaskDataAutoData.Count);
+        Assert.Equal(8, StaticData.Ins.WordsDataAutoData.Count);
+        SaveJsonScripts save = MyToolsScript.Instance.JsonController.ReadLitJson();
+        Assert.Equal(1, save.Level);
+        Assert.Equal(new[] { 1, 2, 3, 4, 5 }, save.lineArr.Select(t => t.id));
+        Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, save.evelyDayArr.Select(t => t.id));
+        DateTime clock = DateTime.ParseExact(WEBTimeManagerScript.CurrentTime, "yyyy/MM/dd HH:mm:ss", null);
+        Assert.InRange((clock - DateTime.Now).TotalSeconds, -60, 60);
+
+        var first = GameControllerScript.Instance;
+        first.LevelNum = 4;
+        StandIn.Restart();
+        Scenes.Install();
+        StartGame();
+
+        Assert.NotSame(first, GameControllerScript.Instance);
+        Assert.Equal(4, GameControllerScript.Instance.LevelNum);
+    }
+
+    [Fact]
+    public void ANewDayResetsTheDailyCountsAndTheWheel()
+    {
+        StartGame();
+        var game = GameControllerScript.Instance;
+        game.OnDayAccomplishLevel = 3;
+        LuckyTruntableControllerScript.LuckyDrowNumber = 2;
+        Assert.Equal(1, MyToolsScript.Instance.JsonController.ReadLitJson().evelyDayArr[1].progress);
+
+        StandIn.Advance(1);
+        Assert.Equal(3, game.OnDayAccomplishLevel);
+
+        PlayerPrefs.SetString("WEBTimeDay", "2000/01/01");
+        StandIn.Frame();
+
+        Assert.Equal(0, game.OnDayAccomplishLevel);
+        Assert.Equal(10, LuckyTruntableControllerScript.LuckyDrowNumber);
+        Assert.Equal(0, MyToolsScript.Instance.JsonController.ReadLitJson().evelyDayArr[1].progress);
+    }
+}
