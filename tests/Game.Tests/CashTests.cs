@@ -1,0 +1,122 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using Server;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class CashTests : GameTest, IDisposable
+{
+    readonly GameServer server;
+
+    public CashTests()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        server = GameServer.Start(port);
+        StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
+        StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
+    }
+
+    public void Dispose() => server.Dispose();
+
+    /// <summary>Opens the cash-out page and presses its button, with 0.3 yuan selected.</summary>
+    static void PressWithdraw()
+    {
+        if (GameObject.Find("GetMoney(Clone)") == null)
+        {
+            Click("GetMoneyButton");
+            StandIn.Frame();
+        }
+        Click("WithdrawButton");
+        StandIn.Frames(2);
+    }
+
+    static string Money => GameObject.Find("GetMoney(Clone)/WithdrawPanel/MoneyText").GetComponent<Text>().text;
+
+    [Fact]
+    public void ANewUserSignsInThroughWeChatThenCashesOutThreeJiao()
+    {
+        StartGame();
+        GameControllerScript.Instance.RedPackgeNum = 3200;
+
+        PressWithdraw();
+        string token = WXMenagerScript.WXToken;
+        Assert.NotEqual("00000", token);
+        Assert.Equal(server.FindUser(token).Name, WXMenagerScript.WXName);
+        Assert.Equal(3200, GameControllerScript.Instance.RedPackgeNum);
+        Assert.Equal(8, WXMenagerScript.WXIcon.width);
+
+        PressWithdraw();
+        Assert.Equal(200, GameControllerScript.Instance.RedPackgeNum);
+        Assert.Equal("0.02", Money);
+        Assert.Equal(30, server.FindUser(token).CashOuts.Single().Fen);
+        Assert.Equal(1, WXMenagerScript.WXHasWithdrawal);
+        Assert.Equal(1, LoadingTask_Script.GetMoney_NumCishu);
+        Assert.Equal("提现成功!", GameObject.Find("ShowRecordMessageCanvas(Clone)/Text").GetComponent<Text>().text);
+        Assert.Empty(StandIn.Errors);
+    }
+
+    [Fact]
+    public void ASecondCashOutOnTheSameDayIsRefused()
+    {
+        StartGame();
+        GameControllerScript.Instance.RedPackgeNum = 9000;
+        PressWithdraw();
+        PressWithdraw();
+
+        PressWithdraw();
+
+        Assert.Equal(6000, GameControllerScript.Instance.RedPackgeNum);
+        Assert.Single(server.FindUser(WXMenagerScript.WXToken).CashOuts);
+        Assert.Equal("每日可提现一次,请明日再来!", GameObject.Find("ShowRecordMessageCanvas(Clone)/Text").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void TheBalanceIsUploadedEveryFiveMinutesAndTheNextStartSignsInWithTheToken()
+    {
+        StartGame();
+        GameControllerScript.Instance.RedPackgeNum = 1500;
+        PressWithdraw();
+        string token = WXMenagerScript.WXToken;
+
+        StandIn.Advance(300);
+        Assert.Equal(1500, server.FindUser(token).Balance);
+        Assert.Equal(1, GameControllerScript.Instance.UMStarOPne);
+        Assert.Empty(StandIn.Errors);
+
+        WXMenagerScript.WXName = null;
+        AdManager.isFeed = false;
+        StandIn.Restart();
+        Scenes.Install();
+        StartGame();
+
+        Assert.Equal(token, WXMenagerScript.WXToken);
+        Assert.Equal(server.FindUser(token).Name, WXMenagerScript.WXName);
+        Assert.Equal(2, server.FindUser(token).Logins);
+        Assert.True(AdManager.isFeed);
+        Assert.Equal(105, GameControllerScript.versionsDownLoadOK);
+        Assert.Empty(StandIn.Errors);
+    }
+
+    [Fact]
+    public void TheRecommendedPageListsTheServersApps()
+    {
+        StartGame();
+
+        Click("TuiJianBut");
+        StandIn.Frames(2);
+
+        Transform content = GameObject.Find("TuiJianPageCanvas(Clone)/Scroll View/Viewport/Content").transform;
+        var names = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).Find("AppNameText").GetComponent<Text>().text);
+        Assert.Equal(new[] { "每日记账", "走路计步", "成语闯关" }, names);
+        Assert.All(Enumerable.Range(0, content.childCount), i => Assert.Equal(8, content.GetChild(i).Find("Icon").GetComponent<RawImage>().texture.width));
+
+        Assert.True(StandIn.Click(content.GetChild(1).Find("DownLoadButton").gameObject));
+        Assert.Contains("OpenURL http://apps.example/jibu.apk", StandIn.Log);
+    }
+}
