@@ -157,13 +157,12 @@ public class AccomplishRedPackgeScript : MonoBehaviour
             case GetAwardKing.singin:   //签到之后领取的奖励   签到完领取 3倍
                 if (count == 1)
                 {
-                    // The counter must rise before RedPackageNumber is read on the next lines, so
-                    // the coins credited are for the following day, not the day displayed.
+                    // Credited before the counter rises, so this pays the amount the popup showed.
+                    GameControllerScript.Instance.RedPackgeNum += RedPackageNumber;
                     SingManagerScript.SingInNumber++;
                     GameObject parentGameobj = GameObject.Find("SinginCanvas(Clone)").transform.Find("SinginBGImage/SingInBG").gameObject;
                     parentGameobj.GetComponent<CreatSingInScript>().CreatSinginNum();
                     SinginTanhaoShwo.weatherSings = 1; 
-                    GameControllerScript.Instance.RedPackgeNum += RedPackageNumber;
                     SingInbutScript.Action_ButtonSing.Invoke();
                     AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
                     tmpReference1.DisFeedAd();

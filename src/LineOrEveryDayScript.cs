@@ -22,8 +22,9 @@ public class LineOrEveryDayScript : MonoBehaviour
         evelyDayButton_obj = transform.Find("EveryDayTaskBut");
         line_But = lineButton_obj.GetComponent<Button>();
         evelyDay_But = evelyDayButton_obj.GetComponent<Button>();
+        line_But.onClick.AddListener(ShowLineTask);
         evelyDay_But.onClick.AddListener(ShowEvelyDayTask);
-        // Daily tasks show by default; ShowLineTask is not hooked to any button here.
+        // Daily tasks show by default; the line button switches to line tasks.
         ShowEvelyDayTask();//默认显示每日任务
     }
     //显示初始任务
@@ -42,6 +43,8 @@ public class LineOrEveryDayScript : MonoBehaviour
     {
         Vector3 tatVector3 = contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition;
         contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition = new Vector3(tatVector3.x, 0, tatVector3.z);
+        MyToolsScript.Instance.GameObjectShowOrHide(true, lineButton_obj.gameObject);
+        MyToolsScript.Instance.GameObjectShowOrHide(false, evelyDayButton_obj.gameObject);
         _king = TaskKingEnum.EveryDayTask;
         CreatTaskList();
     }
