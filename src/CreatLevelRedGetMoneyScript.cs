@@ -1,8 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
 /// <summary>
-/// Checks on start whether the first level-packet withdrawal flow applies; GetMoney1FD currently
-/// does nothing.
+/// Opens the level packet page on start when a packet was earned (CreatRedPackageGetMoneyCount
+/// is 1).
 /// </summary>
 public class CreatLevelRedGetMoneyScript : MonoBehaviour
 {
@@ -17,6 +17,7 @@ public class CreatLevelRedGetMoneyScript : MonoBehaviour
     #region GetMoney1FD
     public void GetMoney1FD()
     {
+        Instantiate(Resources.Load<GameObject>("UI/UIPage/RedPackage/LevelRedPackagePageCanvas"));
     }
     #endregion
 }

@@ -10,6 +10,8 @@ public class GameIsOkScript : MonoBehaviour, IPointerClickHandler
 {
     private PointerMoveScript pointer_Script;
     public Image zhedang;
+    // Kicks made by this button; the scene is loaded again for the next kick.
+    private int myCount = 0;
     // Start is called before the first frame update
     void Start()
     {
@@ -18,8 +20,7 @@ public class GameIsOkScript : MonoBehaviour, IPointerClickHandler
     }
     public void OnPointerClick(PointerEventData eventData)
     {
-        // Reset on every call, so this check never blocks a repeat click.
-        int myCount = 0;
+        // Only the first click kicks and spends an attempt.
         if (pointer_Script != null && myCount == 0)
         {
             UnityDoDesSingle<StatisticsManager>.Get.StartLevel(GameControllerScript.Instance.LevelNum);

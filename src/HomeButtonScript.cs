@@ -159,9 +159,17 @@ public class HomeButtonScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Called on every tab change, but its body is empty, so the tab sprites never change.
+    /// Shows the chosen tab with its selected sprite and the other three with their unselected ones.
     /// </summary>
     private void SetButSprite( HomeButtonEnum _butName ) {
+        if ( sprite_Arr == null ) {
+            sprite_Arr = new Sprite[spriteNum];
+        }
+        sprite_Arr[0] = _butName == HomeButtonEnum.FOOBALL ? footBall_Sprite : footBall_Sprite_Not;
+        sprite_Arr[1] = _butName == HomeButtonEnum.TASK ? task_Sprite : task_Sprite_Not;
+        sprite_Arr[2] = _butName == HomeButtonEnum.MYMENSSAGE ? myMessage_Sprite : myMessage_Sprite_Not;
+        sprite_Arr[3] = _butName == HomeButtonEnum.TUIJIAN ? tuijian_Sprite : tuijian_Sprite_Not;
+        MyToolsScript.Instance.UIImageSetSprite( sprite_Arr, new Transform[] { footBall, taskPage, myMessagePage, tuiJian } );
     }
 }
 

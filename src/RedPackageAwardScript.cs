@@ -52,6 +52,7 @@ public class RedPackageAwardScript : MonoBehaviour
             progress.fillAmount = 0.2f * ((GameControllerScript.Instance.LevelNum - 1) % 5);
 
         }
+        redPackageNumber = rollRedPackageNumber;
         showRedPackageNUm.text = redPackageNumber.ToString();
         getAward_But.onClick.AddListener(GetAwardButtonOnClick);
 
@@ -90,10 +91,15 @@ public class RedPackageAwardScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Rolled again on every read, so the shown, credited and multiplied amounts can all differ.
-    /// Random.Range with ints leaves out the maximum, so 20 to 25 gives 20 to 24.
+    /// The level's amount, rolled once in Start, so the shown, credited and multiplied amounts are
+    /// the same.
     /// </summary>
-    int redPackageNumber
+    int redPackageNumber;
+
+    /// <summary>
+    /// Rolls the amount. Random.Range with ints leaves out the maximum, so 20 to 25 gives 20 to 24.
+    /// </summary>
+    int rollRedPackageNumber
     {
         get
         {

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Gold display; RefreshGoldNum is empty, so the text is never set.
+/// Gold display; RefreshGoldNum shows GoldNum, and the GoldNum setter calls it.
 /// </summary>
 public class SetGoledScript : MonoBehaviour
 {
@@ -17,5 +17,6 @@ public class SetGoledScript : MonoBehaviour
 
     public void RefreshGoldNum()
     {
+        showGoldNum_Text.text = GameControllerScript.Instance.GoldNum.ToString();
     }
 }
