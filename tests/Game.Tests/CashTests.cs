@@ -1,29 +1,12 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Server;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class CashTests : GameTest, IDisposable
+public class CashTests : ServerTest
 {
-    readonly GameServer server;
-
-    public CashTests()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        server = GameServer.Start(port);
-        StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
-        StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
-    }
-
-    public void Dispose() => server.Dispose();
-
     /// <summary>Opens the cash-out page and presses its button, with 0.3 yuan selected.</summary>
     static void PressWithdraw()
     {

@@ -1,28 +1,11 @@
 using System;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Server;
 using UnityEngine;
 using Xunit;
 
-public class LaunchTests : GameTest, IDisposable
+public class LaunchTests : ServerTest
 {
-    readonly GameServer server;
-
-    public LaunchTests()
-    {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        server = GameServer.Start(port);
-        StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
-        StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
-    }
-
-    public void Dispose() => server.Dispose();
-
     [Fact]
     public void FirstStartMakesTheSaveAndTheNextStartReadsItBack()
     {

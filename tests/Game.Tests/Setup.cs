@@ -1,5 +1,9 @@
+using System;
 using System.Globalization;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Server;
 using UnityEngine;
 using Xunit;
 
@@ -25,4 +29,23 @@ public abstract class GameTest
     }
 
     protected static void Click(string name) => Assert.True(StandIn.Click(GameObject.Find(name)), "nothing to click: " + name);
+}
+
+/// <summary>A test with the game server stand-in running in-process, the code's host names mapped to it.</summary>
+public abstract class ServerTest : GameTest, IDisposable
+{
+    protected readonly GameServer server;
+
+    protected ServerTest()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        server = GameServer.Start(port);
+        StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
+        StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
+    }
+
+    public void Dispose() => server.Dispose();
 }
