@@ -1,17 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
 /// <summary>
 /// The start: does Unity's part and no more. It sets the paths and the host map to the server stand-in,
 /// builds the first scene, runs frames and reads typed commands from standard input until its end:
-///   click NAME        a button or tap target on screen ("A/B" names a B under A)
+///   click NAME [N]    a button or tap target on screen ("A/B" names a B under A), the Nth of that name
 ///   drag CELL CELL..  a drag on the word grid through cells 0-48
 ///   wait SECONDS      lets the game's clock run
-///   show              the texts on screen and the grid's tiles
+///   show              the texts on screen, the names to click and the grid's tiles
+///   away              the player leaves the game and comes back (OnApplicationPause)
 /// Usage: Host [--server PORT] [--data DIR] [--seed N] [--log]
 /// </summary>
 public static class Program
@@ -34,7 +37,7 @@ public static class Program
 
         Scenes.Start();
         StandIn.Advance(3);
-        Console.WriteLine("ready: type click NAME, drag CELL CELL..., wait SECONDS or show");
+        Console.WriteLine("ready: type click NAME [N], drag CELL CELL..., wait SECONDS, show or away");
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -52,8 +55,13 @@ public static class Program
         switch (words[0])
         {
             case "click":
-                string name = string.Join(" ", words.Skip(1));
-                if (!StandIn.Click(GameObject.Find(name))) Console.WriteLine("nothing to click: " + name);
+                var rest = words.Skip(1).ToList();
+                int nth = 1;
+                if (rest.Count > 1 && int.TryParse(rest[rest.Count - 1], out nth)) rest.RemoveAt(rest.Count - 1);
+                else nth = 1;
+                string name = string.Join(" ", rest);
+                var target = Clickable().Where(t => ("/" + PathOf(t)).EndsWith("/" + name)).Skip(nth - 1).FirstOrDefault();
+                if (target == null || !StandIn.Click(target.gameObject)) Console.WriteLine("nothing to click: " + name);
                 StandIn.Frames(3);
                 break;
             case "drag":
@@ -65,8 +73,13 @@ public static class Program
             case "show":
                 Show();
                 break;
+            case "away":
+                StandIn.Broadcast("OnApplicationPause", true);
+                StandIn.Broadcast("OnApplicationPause", false);
+                StandIn.Frames(3);
+                break;
             default:
-                Console.WriteLine("? click NAME | drag CELL CELL... | wait SECONDS | show");
+                Console.WriteLine("? click NAME [N] | drag CELL CELL... | wait SECONDS | show | away");
                 break;
         }
     }
@@ -88,10 +101,15 @@ public static class Program
         StandIn.Frames(2);
     }
 
+    /// <summary>Active objects that take a tap, in creation order.</summary>
+    static IEnumerable<Transform> Clickable() => UnityEngine.Object.FindObjectsOfType<Transform>()
+        .Where(t => t.GetComponents<IPointerClickHandler>().Length > 0);
+
     static void Show()
     {
         foreach (var text in UnityEngine.Object.FindObjectsOfType<Text>())
             if (text.isActiveAndEnabled && !string.IsNullOrWhiteSpace(text.text)) Console.WriteLine(PathOf(text.transform) + ": " + text.text);
+        Console.WriteLine("to click: " + string.Join(", ", Clickable().Where(t => t.GetComponents<IPointerClickHandler>().OfType<Behaviour>().Any(b => b.enabled)).Select(t => t.name).Distinct()));
         var grid = UnityEngine.Object.FindObjectOfType<ReallyUI>();
         if (grid == null || grid.bgParent.childCount == 0) return;
         Console.WriteLine("tiles:");

@@ -49,6 +49,7 @@ public static partial class Scenes
                 Img("SignedImage", day);
             }
             Btn("SingInBut", singin).gameObject.AddComponent<SingInbutScript>();
+            Btn("BackBut", root.transform).gameObject.AddComponent<BackShowShuoMingGetMoney>();
             Transform online = Obj("OnLineAwardShow", Obj("OnLineBGImage", root.transform).transform, typeof(OnLineGetButScript)).transform;
             Txt("CountText", online);
             Btn("GetAwardBut", online);

@@ -197,6 +197,9 @@ public static partial class Scenes
             wx.userName = Txt("UserNameText", page);
             wx.image = Obj("HeadImage", page).AddComponent<RawImage>();
             wx.image.texture = Resources.Load<Texture>("UI/默认头像");
+            var avatar = Obj("AvatarImage", page).AddComponent<RawImage>();
+            avatar.texture = wx.image.texture;
+            avatar.gameObject.AddComponent<ShowHeadScript>().raw = avatar;
             var head = Img("Image", Obj("TaskBGImage", page).transform).gameObject;
             head.AddComponent<Animator>();
             head.AddComponent<HeadShowScript>();

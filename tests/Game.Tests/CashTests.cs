@@ -45,6 +45,24 @@ public class CashTests : ServerTest
     }
 
     [Fact]
+    public void MyPageShowsTheAccountAndItsRecordsOnceSignedIn()
+    {
+        StartGame();
+        Click("MyMessageBut");
+        StandIn.Frame();
+        Click("GetMoneyRecordButton");
+        StandIn.Frame();
+        Assert.Null(GameObject.Find("GetMoneyRecordCanvas(Clone)"));
+
+        PressWithdraw();
+        StandIn.Frame();
+        Assert.Same(WXMenagerScript.WXIcon, GameObject.Find("MyMessagePage/AvatarImage").GetComponent<RawImage>().texture);
+        Click("GetMoneyRecordButton");
+        StandIn.Frame();
+        Assert.Equal(WXMenagerScript.WXName, GameObject.Find("GetMoneyRecordCanvas(Clone)/RecordPage/UserNameText").GetComponent<Text>().text);
+    }
+
+    [Fact]
     public void ASecondCashOutOnTheSameDayIsRefused()
     {
         StartGame();

@@ -130,4 +130,39 @@ public class HomeTests : GameTest
         Assert.Contains("PlayOneShot ShaoZi", StandIn.Log);
         Assert.Contains("PlayOneShot TiQiu", StandIn.Log);
     }
+
+    [Fact]
+    public void AttributeTabShowsItsCostAndGoldBuysALevel()
+    {
+        StartGame();
+        var game = GameControllerScript.Instance;
+        game.GoldNum = 100;
+        Click("AttributeLevelBG/SpeedBut");
+        StandIn.Frame();
+        var attr = GameObject.Find("GameSceneCanvas/AttributeLevelBG").GetComponent<AttributeScript>();
+        Assert.Same(attr.speed_Sprite_select, attr.speed_But.GetComponent<Image>().sprite);
+        Assert.Same(attr.force_Sprite_Not, attr.force_But.GetComponent<Image>().sprite);
+        Assert.Equal("32", GameObject.Find("ShowAttributImage(Clone)/UpLevelBut/GoldUpLevelNumText").GetComponent<Text>().text);
+        Click("ShowAttributImage(Clone)/UpLevelBut");
+        StandIn.Frame();
+        Assert.Equal(2, game.Speed);
+        Assert.Equal(68, game.GoldNum);
+        Assert.Equal("速度(2级)", GameObject.Find("ShowAttributImage(Clone)/ShowLevelText").GetComponent<Text>().text);
+    }
+
+    [Fact]
+    public void OnlineRedPacketPaysByVideoThenCoolsDown()
+    {
+        StartGame();
+        var game = GameControllerScript.Instance;
+        int coins = game.RedPackgeNum;
+        Click("OnLineRedPackage");
+        Assert.InRange(game.RedPackgeNum - coins, 120, 159);
+        coins = game.RedPackgeNum;
+        Click("OnLineRedPackage");
+        Assert.Equal(coins, game.RedPackgeNum);
+        StandIn.Advance(32);
+        Click("OnLineRedPackage");
+        Assert.True(game.RedPackgeNum > coins);
+    }
 }

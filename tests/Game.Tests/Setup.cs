@@ -18,6 +18,9 @@ public abstract class GameTest
         StandIn.Reset();
         StandIn.LogWriter = TextWriter.Null;
         AdVideoStandIn.WatchToEnd = true;
+        // A new process starts without the last account's name and avatar.
+        WXMenagerScript.WXName = null;
+        WXMenagerScript.WXIcon = null;
         Scenes.Install();
     }
 
