@@ -26,7 +26,8 @@ namespace UnityEngine
         }
         public static bool operator !=(Object a, Object b) => !(a == b);
         public static implicit operator bool(Object o) => o != null;
-        public override bool Equals(object o) => o is Object u ? this == u : o == null && destroyed;
+        /// <summary>Itself only; a destroyed object also equals null. Lists find objects by reference.</summary>
+        public override bool Equals(object o) => ReferenceEquals(this, o) || o == null && destroyed;
         public override int GetHashCode() => base.GetHashCode();
         public override string ToString() => name + " (" + GetType().Name + ")";
 
