@@ -12,19 +12,17 @@ namespace UnityEngine
     {
         /// <summary>A simulated clock: every frame is 1/60 s.</summary>
         public static float deltaTime => 1f / 60f;
-        public static float time => (float)StandIn.now;
         public static int frameCount { get; internal set; }
     }
 
     public static class Input
     {
-        internal static bool held, down, up;
+        internal static bool down, up;
         public static Vector3 mousePosition { get; internal set; }
         public static bool GetMouseButtonDown(int button) => button == 0 && down;
         public static bool GetMouseButtonUp(int button) => button == 0 && up;
-        public static bool GetMouseButton(int button) => button == 0 && held;
         internal static void EndFrame() { down = up = false; }
-        internal static void Clear() { held = down = up = false; mousePosition = Vector3.zero; }
+        internal static void Clear() { down = up = false; mousePosition = Vector3.zero; }
     }
 
     public static class Application
@@ -67,12 +65,9 @@ namespace UnityEngine
 
         public static bool HasKey(string key) => values.ContainsKey(key);
         public static void DeleteKey(string key) { dirty |= values.Remove(key); }
-        public static void DeleteAll() { values.Clear(); dirty = true; }
         public static void SetInt(string key, int value) => Set(key, "i" + value.ToString(CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, "f" + value.ToString("R", CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, "s" + value);
         public static int GetInt(string key, int defaultValue = 0) => Get(key, 'i') is string s ? int.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0) => Get(key, 'f') is string s ? float.Parse(s, CultureInfo.InvariantCulture) : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Get(key, 's') ?? defaultValue;
     }
 
@@ -101,7 +96,6 @@ namespace UnityEngine
     public static class Debug
     {
         public static void Log(object message) => Write(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Write(message?.ToString());
         public static void LogError(object message) => Write(message?.ToString());
         static void Write(string line)
         {
@@ -132,7 +126,6 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public AudioClip clip;
         public void PlayOneShot(AudioClip clip) => Debug.Log("PlayOneShot " + (clip != null ? clip.name : "null"));
     }
 
@@ -152,8 +145,6 @@ namespace UnityEngine
         public T CallStatic<T>(string methodName, params object[] args) => Answer(methodName, args) is T t ? t : default;
         public void CallStatic(string methodName, params object[] args) { Debug.Log(className + "." + methodName); Answer(methodName, args); }
         public T GetStatic<T>(string fieldName) => Answer(fieldName, new object[0]) is T t ? t : default;
-        public T Call<T>(string methodName, params object[] args) => Answer(methodName, args) is T t ? t : default;
-        public void Call(string methodName, params object[] args) => Answer(methodName, args);
     }
 
     public class AndroidJavaClass : AndroidJavaObject

@@ -29,11 +29,6 @@ namespace UnityEngine
         IEnumerable<Coroutine> Mine() => StandIn.coroutines.Where(c => c.owner == this).ToList();
 
         public void Invoke(string methodName, float time) => StandIn.invokes.Add((this, methodName, StandIn.now + time));
-        public void CancelInvoke() => StandIn.invokes.RemoveAll(i => i.owner == this);
-        public void CancelInvoke(string methodName) => StandIn.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
-        public bool IsInvoking(string methodName) => StandIn.invokes.Any(i => i.owner == this && i.method == methodName);
-
-        public static void print(object message) => Debug.Log(message);
     }
 
     public class YieldInstruction { }

@@ -32,7 +32,6 @@ namespace UnityEngine
         public override string ToString() => name + " (" + GetType().Name + ")";
 
         public static void Destroy(Object obj) { if ((object)obj != null) StandIn.pendingDestroy.Add(obj); }
-        public static void Destroy(Object obj, float delay) { if (delay <= 0) Destroy(obj); else StandIn.delayedDestroy.Add((obj, StandIn.now + delay)); }
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

@@ -26,7 +26,6 @@ namespace UnityEngine
             set => localPosition = value - (_parent == null ? Vector3.zero : _parent.position);
         }
         public Quaternion rotation { get => Quaternion.Euler(localEuler); set => localEuler = value.euler; }
-        public Quaternion localRotation { get => rotation; set => rotation = value; }
         public Vector3 eulerAngles { get => localEuler; set => localEuler = value; }
         public Vector3 localEulerAngles { get => localEuler; set => localEuler = value; }
         public Vector3 up => rotation * Vector3.up;
@@ -34,8 +33,6 @@ namespace UnityEngine
         public Vector3 forward => rotation * Vector3.forward;
 
         public void Rotate(Vector3 axis, float angle) { localEuler += axis.normalized * angle; }
-        public void Rotate(Vector3 eulers) { localEuler += eulers; }
-        public void Translate(Vector3 translation) { localPosition += translation; }
 
         internal enum RotationOrder { OrderZXY = 4 }
         internal RotationOrder rotationOrder => RotationOrder.OrderZXY;
@@ -61,7 +58,6 @@ namespace UnityEngine
             _parent.children.Remove(this);
             _parent.children.Insert(Mathf.Clamp(index, 0, _parent.children.Count), this);
         }
-        public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
 
         /// <summary>A path of child names; inactive children are found too.</summary>
         public Transform Find(string path)
