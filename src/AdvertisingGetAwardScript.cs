@@ -61,27 +61,18 @@ public class AdvertisingGetAwardScript
                 AccomplishRedPackgeScript.Action_AwardRedPackageNumber();
                 break;
             case LookVideoEnumKing.LineTaskVoido://主线任务3倍
-                GameControllerScript.Instance.RedPackgeNum += adv_RedPackageNumber;
-                MyToolsScript.Instance.JsonController.SaveDateToLitJson(JsonDateNameEnum.lineArr, adv_LineTaskID, TaskDataEnum.progress, 1.3f);
+                ClaimTask(JsonDateNameEnum.lineArr, adv_LineTaskID);
                 GameControllerScript.Instance.HaveNewLineTaskAccomplish--;
-                RefreshTaskList();
-                UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                 AccomplishRedPackgeScript.Action_AwardRedPackageNumber();
                 break;
             case LookVideoEnumKing.EveryDayTaskVideo://每日任务3倍
-                GameControllerScript.Instance.RedPackgeNum += adv_RedPackageNumber;
-                MyToolsScript.Instance.JsonController.SaveDateToLitJson(JsonDateNameEnum.evelyDayArr, adv_EveryDayTaskID, TaskDataEnum.progress, 1.3f);
+                ClaimTask(JsonDateNameEnum.evelyDayArr, adv_EveryDayTaskID);
                 GameControllerScript.Instance.HaveNewTaskAccomplish--;
-                RefreshTaskList();
-                UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                 AccomplishRedPackgeScript.Action_AwardRedPackageNumber();
                 break;
             case LookVideoEnumKing.QiangZhiKanShiPin://每日任务看视频领取
-                GameControllerScript.Instance.RedPackgeNum += adv_RedPackageNumber;
-                MyToolsScript.Instance.JsonController.SaveDateToLitJson(JsonDateNameEnum.evelyDayArr, adv_EveryDayTaskID, TaskDataEnum.progress, 1.3f);
+                ClaimTask(JsonDateNameEnum.evelyDayArr, adv_EveryDayTaskID);
                 GameControllerScript.Instance.HaveNewTaskAccomplish--;
-                RefreshTaskList();
-                UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                 EveryDayTaskGetAwardKing.everyTaskGetAward_Action();
                 break;
             case LookVideoEnumKing.LookVodeo://看广告任务:领取后冷却
@@ -181,11 +172,15 @@ public class AdvertisingGetAwardScript
     }
 
     /// <summary>
-    /// Rebuilds the open task page's list after a claim.
+    /// Pays a task's video claim as its plain claim does: credits the coins, marks the task claimed
+    /// (progress 1.3), rebuilds the open task list and hides the feed ad.
     /// </summary>
-    static void RefreshTaskList()
+    static void ClaimTask(JsonDateNameEnum arr, int id)
     {
+        GameControllerScript.Instance.RedPackgeNum += adv_RedPackageNumber;
+        MyToolsScript.Instance.JsonController.SaveDateToLitJson(arr, id, TaskDataEnum.progress, 1.3f);
         GameObject.Find("TaskPageCanvas(Clone)").transform.Find("TaskHomePage/TaskBGImage/ButBGImage").GetComponent<LineOrEveryDayScript>().CreatTaskList();
+        UnityDoDesSingle<AdManager>.Get.DisFeedAd();
     }
 
     /// <summary>
