@@ -57,6 +57,27 @@ public class TaskTests : GameTest
     }
 
     [Fact]
+    public void LineTaskVideoClaimPaysThreeTimesAndMarksTheRowClaimed()
+    {
+        StartGame();
+        var game = GameControllerScript.Instance;
+        game.LevelNum = 4;
+        OpenTaskPage();
+        Click(Buttons + "LineTaskBut");
+        StandIn.Frames(2);
+        int coins = game.RedPackgeNum;
+        Assert.True(StandIn.Click(Row(1).Find("ButBG/GetAwardBut").gameObject));
+        StandIn.Frame();
+        Click("CongratulationPackge(Clone)/DoubleAwardGetBut");
+        StandIn.Frames(2);
+
+        Assert.Equal(coins + 3 * StaticData.Ins.LinetaskdateDataAutoDate[1].glod, game.RedPackgeNum);
+        Assert.Equal(1, GameControllerScript.TotalVideoNumber);
+        Assert.Null(GameObject.Find("CongratulationPackge(Clone)"));
+        Assert.True(Row(1).Find("ButBG/FinishImage").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void LineButtonShowsTheLineTasksAndTheDailyButtonSwitchesBack()
     {
         StartGame();
