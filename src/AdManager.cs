@@ -165,7 +165,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
 
     private DateTime CurrentTime
     {
-        get { return DateTime.ParseExact(WEBTimeManagerScript.CurrentTime, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture); }
+        get { return DateTime.ParseExact(WEBTimeManagerScript.CurrentTime, WEBTimeManagerScript.TimeFormat, CultureInfo.InvariantCulture); }
     }
 
     /// <summary>
@@ -174,7 +174,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
     private DateTime FullTime(Number number)
     {
         string time = AdModel.adTime[number.id];
-        return time == "" ? DateTime.MinValue : DateTime.ParseExact(time, "yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture);
+        return time == "" ? DateTime.MinValue : DateTime.ParseExact(time, WEBTimeManagerScript.TimeFormat, CultureInfo.InvariantCulture);
     }
 
     /// <summary>
