@@ -469,6 +469,9 @@ public class GameControllerScript : MonoBehaviour
 
         PlayerPrefs.SetInt("LuckyDrowNumber", 10);
         GetMoneyMessagerScript.WeatherGetMoney_Today = 0;
+        Today_GetHBNum = 0;
+        PlayGameUIScript.Level_TodayMaxNum = 60;
+        OnLineTimeManagerScript.OnLineGetAwardCount = 0;
 
     }
     double[] StartJsonTaskDataDouble(int num)

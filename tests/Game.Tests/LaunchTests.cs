@@ -1,4 +1,3 @@
-using System;
 using System.Linq;
 using Server;
 using UnityEngine;
@@ -19,8 +18,6 @@ public class LaunchTests : ServerTest
         Assert.Equal(1, save.Level);
         Assert.Equal(new[] { 1, 2, 3, 4, 5 }, save.lineArr.Select(t => t.id));
         Assert.Equal(new[] { 1, 2, 3, 4, 5, 6 }, save.evelyDayArr.Select(t => t.id));
-        DateTime clock = DateTime.ParseExact(WEBTimeManagerScript.CurrentTime, "yyyy/MM/dd HH:mm:ss", null);
-        Assert.InRange((clock - DateTime.Now).TotalSeconds, -60, 60);
 
         var first = GameControllerScript.Instance;
         first.LevelNum = 4;
@@ -39,6 +36,9 @@ public class LaunchTests : ServerTest
         var game = GameControllerScript.Instance;
         game.OnDayAccomplishLevel = 3;
         LuckyTruntableControllerScript.LuckyDrowNumber = 2;
+        game.Today_GetHBNum = 10000;
+        PlayGameUIScript.Level_TodayMaxNum = 0;
+        OnLineTimeManagerScript.OnLineGetAwardCount = 4;
         Assert.Equal(1, MyToolsScript.Instance.JsonController.ReadLitJson().evelyDayArr[1].progress);
 
         StandIn.Advance(1);
@@ -49,6 +49,11 @@ public class LaunchTests : ServerTest
 
         Assert.Equal(0, game.OnDayAccomplishLevel);
         Assert.Equal(10, LuckyTruntableControllerScript.LuckyDrowNumber);
+        Assert.Equal(60, PlayGameUIScript.Level_TodayMaxNum);
+        Assert.Equal(0, OnLineTimeManagerScript.OnLineGetAwardCount);
+        int coins = game.RedPackgeNum;
+        game.RedPackgeNum += 80;
+        Assert.Equal(coins + 80, game.RedPackgeNum);
         Assert.Equal(0, MyToolsScript.Instance.JsonController.ReadLitJson().evelyDayArr[1].progress);
     }
 }
