@@ -92,21 +92,19 @@ public class HomeTests : GameTest
     public void InstallPermissionPaysOnceOnReturnAndClosesItsPanel()
     {
         StartGame();
-        int coins = GameControllerScript.Instance.RedPackgeNum;
-        StandIn.Broadcast("OnApplicationPause", false);
-        Assert.Equal(coins, GameControllerScript.Instance.RedPackgeNum);
-        StandIn.Java["com.huitoos.install.Tool.lacksPermission"] = true;
-        StandIn.Broadcast("OnApplicationPause", false);
-        StandIn.Broadcast("OnApplicationPause", false);
-        Assert.Equal(coins + 200, GameControllerScript.Instance.RedPackgeNum);
-
         GameControllerScript.Instance.LevelNum = 7;
         SceneManager.LoadScene("GameScene");
         StandIn.Advance(1);
-        Assert.NotNull(GameObject.Find("CheatsPanelCanvas(Clone)"));
         Assert.True(GameObject.Find("MiJiButton").GetComponent<Button>().enabled);
-        StandIn.Java["com.solrezo.install.Tool.lacksPermission"] = true;
+        int coins = GameControllerScript.Instance.RedPackgeNum;
+        StandIn.Broadcast("OnApplicationPause", false);
+        Assert.Equal(coins, GameControllerScript.Instance.RedPackgeNum);
+
+        Click("CheatsPanelCanvas(Clone)/SetButton");
+        StandIn.Broadcast("OnApplicationPause", false);
+        StandIn.Broadcast("OnApplicationPause", false);
         StandIn.Advance(0.2f);
+        Assert.Equal(coins + 200, GameControllerScript.Instance.RedPackgeNum);
         Assert.Null(GameObject.Find("CheatsPanelCanvas(Clone)"));
         Assert.False(GameObject.Find("MiJiButton").GetComponent<Button>().enabled);
     }
