@@ -33,7 +33,6 @@ public class DownLoadTaskTool : MonoBehaviour
             return;
         }
         taskStarted = false;
-        //Loading_TaskPage_Script.Count
         PlayerPrefs.SetInt("count_ssdsd", 1);
         if (GameObject.Find("LoadingAppCanvas(Clone)") != null)
         {

@@ -8,7 +8,7 @@ public class CSJAdvController
     /// <summary>
     /// A feed ad is on screen.
     /// </summary>
-    public bool FeedShowing;
+    bool FeedShowing;
 
     private bool interstitialLoaded;
 

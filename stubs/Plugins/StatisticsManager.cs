@@ -1,6 +1,5 @@
 // Stand-in for the analytics SDK: no network; it logs each level and event through Debug.Log
 // once Init has started it, as the SDK sends nothing before it is started.
-using System.Collections.Generic;
 using UnityEngine;
 
 public static class StatisticsConfig
@@ -17,9 +16,6 @@ public class StatisticsManager : UnityDoDesSingle<StatisticsManager>
 {
     bool started;
     StatisticsConfig.EventId eventId;
-
-    /// <summary>What was sent, in order.</summary>
-    public readonly List<string> Sent = new List<string>();
 
     public void Init()
     {
@@ -46,7 +42,6 @@ public class StatisticsManager : UnityDoDesSingle<StatisticsManager>
             Debug.Log("[Statistics] not started, dropped: " + what);
             return;
         }
-        Sent.Add(what);
         Debug.Log("[Statistics] " + what);
     }
 }

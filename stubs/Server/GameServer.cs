@@ -101,7 +101,7 @@ namespace Server
             string self = "http://" + (ctx.Request.Headers["Host"] ?? "127.0.0.1:" + Port);
             if (path == "/v1/icon.png")
             {
-                Send(ctx, 200, "image/png", BlankPng.Make(q["c"] ?? ""));
+                Send(ctx, 200, "image/png", BlankPng.Bytes);
                 return;
             }
             JObject reply;
@@ -182,7 +182,7 @@ namespace Server
             {
                 ["token"] = u.Token,
                 ["name"] = u.Name,
-                ["icon"] = self + "/v1/icon.png?c=user" + u.Id,
+                ["icon"] = self + "/v1/icon.png",
                 ["hasWithdrawal"] = u.CashOuts.Count > 0 ? 1 : 0,
                 ["balance"] = u.Balance,
             };
@@ -228,7 +228,7 @@ namespace Server
             foreach (JObject app in data["apps"])
             {
                 JObject row = (JObject)app.DeepClone();
-                row["icon_url"] = self + "/v1/icon.png?c=" + Uri.EscapeDataString((string)app["app_name"]);
+                row["icon_url"] = self + "/v1/icon.png";
                 list.Add(row);
             }
             return Ok(list);

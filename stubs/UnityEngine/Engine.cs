@@ -105,23 +105,18 @@ namespace UnityEngine
     }
 
     public class Sprite : Object { }
-    public class Texture : Object { public int width, height; }
-    public class Texture2D : Texture
-    {
-        public Texture2D(int width, int height) { this.width = width; this.height = height; }
-        internal Texture2D() { }
-    }
+    public class Texture : Object { }
+    public class Texture2D : Texture { internal Texture2D() { } }
     public class AudioClip : Object { }
     public class AnimationClip : Object { public float length = 1; }
 
     public struct AnimatorStateInfo { public float length; }
 
+    /// <summary>Every state lasts 1 s.</summary>
     public class Animator : Behaviour
     {
-        [NonSerialized] string state;
-        public void Play(string stateName) { state = stateName; }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) =>
-            new AnimatorStateInfo { length = state != null && StandIn.AnimatorLengths.TryGetValue(state, out var l) ? l : 1 };
+        public void Play(string stateName) { }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { length = 1 };
     }
 
     public class AudioSource : Behaviour

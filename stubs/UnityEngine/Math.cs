@@ -57,7 +57,6 @@ namespace UnityEngine
         internal Vector3 euler;
         public static Quaternion Euler(Vector3 e) => new Quaternion { euler = e };
         public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
-        public Vector3 eulerAngles => euler;
         public static Vector3 operator *(Quaternion q, Vector3 v)
         {
             float rx = q.euler.x * Mathf.Deg2Rad, ry = q.euler.y * Mathf.Deg2Rad, rz = q.euler.z * Mathf.Deg2Rad;

@@ -5,10 +5,7 @@ using System.Net.Http;
 
 namespace UnityEngine.Networking
 {
-    public class UnityWebRequestAsyncOperation : AsyncOperation
-    {
-        public UnityWebRequest webRequest { get; internal set; }
-    }
+    public class UnityWebRequestAsyncOperation : AsyncOperation { }
 
     public class UnityWebRequest : IDisposable
     {
@@ -18,7 +15,6 @@ namespace UnityEngine.Networking
         public string url { get; set; }
         public string method { get; set; } = "GET";
         public DownloadHandler downloadHandler { get; set; }
-        public long responseCode { get; private set; }
         public string error { get; private set; }
         public bool isDone { get; private set; }
         public Result result { get; private set; }
@@ -33,13 +29,12 @@ namespace UnityEngine.Networking
             try
             {
                 using var response = client.Send(new HttpRequestMessage(new HttpMethod(method), Mapped(url)));
-                responseCode = (long)response.StatusCode;
                 using var stream = response.Content.ReadAsStream();
                 using var buffer = new System.IO.MemoryStream();
                 stream.CopyTo(buffer);
                 (downloadHandler ??= new DownloadHandlerBuffer()).Receive(buffer.ToArray());
                 if (response.IsSuccessStatusCode) result = Result.Success;
-                else { result = Result.ProtocolError; error = "HTTP/1.1 " + responseCode; }
+                else { result = Result.ProtocolError; error = "HTTP/1.1 " + (int)response.StatusCode; }
             }
             catch (Exception e) when (e is HttpRequestException || e is OperationCanceledException || e is UriFormatException)
             {
@@ -47,7 +42,7 @@ namespace UnityEngine.Networking
                 error = e.Message;
             }
             isDone = true;
-            return new UnityWebRequestAsyncOperation { webRequest = this, isDone = true, progress = 1 };
+            return new UnityWebRequestAsyncOperation { isDone = true, progress = 1 };
         }
 
         static string Mapped(string url)
@@ -74,7 +69,7 @@ namespace UnityEngine.Networking
 
     public class DownloadHandlerBuffer : DownloadHandler { }
 
-    /// <summary>Gives a Texture2D placeholder sized from a PNG header when there is one.</summary>
+    /// <summary>Gives a blank Texture2D placeholder for what was downloaded.</summary>
     public class DownloadHandlerTexture : DownloadHandler
     {
         public DownloadHandlerTexture(bool readable) { }
@@ -82,10 +77,7 @@ namespace UnityEngine.Networking
         internal override void Receive(byte[] bytes)
         {
             base.Receive(bytes);
-            bool png = bytes.Length >= 24 && bytes[1] == 'P' && bytes[2] == 'N' && bytes[3] == 'G';
-            texture = png ? new Texture2D(BigEndian(bytes, 16), BigEndian(bytes, 20)) : new Texture2D(0, 0);
-            texture.name = "downloaded";
+            texture = new Texture2D { name = "downloaded" };
         }
-        static int BigEndian(byte[] b, int i) => b[i] << 24 | b[i + 1] << 16 | b[i + 2] << 8 | b[i + 3];
     }
 }

@@ -75,7 +75,6 @@ namespace UnityEngine.UI
     public class Graphic : UIBehaviour
     {
         public Color color = Color.white;
-        public bool raycastTarget = true;
         public RectTransform rectTransform => (RectTransform)transform;
         internal bool Contains(Vector2 p)
         {
@@ -152,7 +151,7 @@ namespace UnityEngine.UI
         {
             if (!isActiveAndEnabled) return;
             foreach (var g in transform.GetComponentsInTree<Graphic>().Reverse())
-                if (g.isActiveAndEnabled && g.raycastTarget && g.Contains(eventData.position))
+                if (g.isActiveAndEnabled && g.Contains(eventData.position))
                     resultAppendList.Add(new RaycastResult { gameObject = g.gameObject });
         }
     }
@@ -163,14 +162,13 @@ namespace UnityEngine.UI
     public class GridLayoutGroup : LayoutGroup
     {
         public Vector2 cellSize = new Vector2(100, 100);
-        public Vector2 spacing = Vector2.zero;
         public int constraintCount = 1;
         internal void Place()
         {
             int i = 0, n = constraintCount > 0 ? constraintCount : 1;
             foreach (var child in transform.children.Where(c => c.gameObject.activeSelf))
             {
-                child.localPosition = new Vector3(i % n * (cellSize.x + spacing.x), -(i / n) * (cellSize.y + spacing.y), 0);
+                child.localPosition = new Vector3(i % n * cellSize.x, -(i / n) * cellSize.y, 0);
                 ((RectTransform)child).sizeDelta = cellSize;
                 i++;
             }

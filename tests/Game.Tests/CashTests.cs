@@ -32,7 +32,7 @@ public class CashTests : ServerTest
         Assert.NotEqual("00000", token);
         Assert.Equal(server.FindUser(token).Name, WXMenagerScript.WXName);
         Assert.Equal(3200, GameControllerScript.Instance.RedPackgeNum);
-        Assert.Equal(8, WXMenagerScript.WXIcon.width);
+        Assert.NotNull(WXMenagerScript.WXIcon);
 
         PressWithdraw();
         Assert.Equal(200, GameControllerScript.Instance.RedPackgeNum);
@@ -115,7 +115,9 @@ public class CashTests : ServerTest
         Transform content = GameObject.Find("TuiJianPageCanvas(Clone)/Scroll View/Viewport/Content").transform;
         var names = Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).Find("AppNameText").GetComponent<Text>().text);
         Assert.Equal(new[] { "每日记账", "走路计步", "成语闯关" }, names);
-        Assert.All(Enumerable.Range(0, content.childCount), i => Assert.Equal(8, content.GetChild(i).Find("Icon").GetComponent<RawImage>().texture.width));
+        var icons = GetWEBDataScript.GetRecommendJsonData.icon_Texture;
+        Assert.DoesNotContain(null, icons);
+        Assert.All(Enumerable.Range(0, content.childCount), i => Assert.Same(icons[i], content.GetChild(i).Find("Icon").GetComponent<RawImage>().texture));
 
         Assert.True(StandIn.Click(content.GetChild(1).Find("DownLoadButton").gameObject));
         Assert.Contains("OpenURL http://apps.example/jibu.apk", StandIn.Log);

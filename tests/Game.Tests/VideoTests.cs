@@ -85,10 +85,11 @@ public class VideoTests : GameTest
     [Fact]
     public void DownloadTaskPaysAThousandAfterTheReturn()
     {
+        PlayerPrefs.SetInt("GetMoney_NumCishu", 2);
         StartGame();
         var game = GameControllerScript.Instance;
         int coins = game.RedPackgeNum;
-        GameObject.Find("GameSceneCanvas/LoadingTaskButton").GetComponent<LoadingTask_Script>().CreatLoadingUI();
+        Click("GameSceneCanvas/LoadingTaskButton");
         StandIn.Frame();
         const string start = "LoadingAppCanvas(Clone)/LoadingTaskPage/StartLoadingButton";
 
