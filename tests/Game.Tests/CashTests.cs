@@ -92,9 +92,7 @@ public class CashTests : ServerTest
 
         WXMenagerScript.WXName = null;
         AdManager.isFeed = false;
-        StandIn.Restart();
-        Scenes.Install();
-        StartGame();
+        RestartGame();
 
         Assert.Equal(token, WXMenagerScript.WXToken);
         Assert.Equal(server.FindUser(token).Name, WXMenagerScript.WXName);

@@ -72,9 +72,7 @@ public class KickTests : GameTest
         StandIn.Broadcast("OnApplicationQuit");
         Assert.True(PlayerPrefs.HasKey("OFFLineLeaveTime"));
         PlayerPrefs.SetString("OFFLineLeaveTime", DateTime.Now.AddHours(-2).ToBinary().ToString());
-        StandIn.Restart();
-        Scenes.Install();
-        StartGame();
+        RestartGame();
 
         // 120 minutes at 2 gold a minute, +10% for offline level 1.
         Assert.Equal(264, WeatherLoadPageOffLine.goldNum);

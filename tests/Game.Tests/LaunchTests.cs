@@ -21,9 +21,7 @@ public class LaunchTests : ServerTest
 
         var first = GameControllerScript.Instance;
         first.LevelNum = 4;
-        StandIn.Restart();
-        Scenes.Install();
-        StartGame();
+        RestartGame();
 
         Assert.NotSame(first, GameControllerScript.Instance);
         Assert.Equal(4, GameControllerScript.Instance.LevelNum);

@@ -31,6 +31,14 @@ public abstract class GameTest
         StandIn.Advance(3);
     }
 
+    /// <summary>Quits, as the player does, and starts the game again on the same save.</summary>
+    protected static void RestartGame()
+    {
+        StandIn.Restart();
+        Scenes.Install();
+        StartGame();
+    }
+
     protected static void Click(string name) => Assert.True(StandIn.Click(GameObject.Find(name)), "nothing to click: " + name);
 }
 

@@ -115,9 +115,7 @@ public class VideoTests : GameTest
         {
             if (i == 3)
             {
-                StandIn.Restart();
-                Scenes.Install();
-                StartGame();
+                RestartGame();
             }
             AdvertisingGetAwardScript.lookvideoKing = LookVideoEnumKing.LookVideoNum;
             AdvertisingGetAwardScript.AdvPlayVideo();
