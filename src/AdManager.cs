@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Globalization;
 using LitJson;
 using UnityEngine;
 
@@ -165,7 +164,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
 
     private DateTime CurrentTime
     {
-        get { return DateTime.ParseExact(WEBTimeManagerScript.CurrentTime, WEBTimeManagerScript.TimeFormat, CultureInfo.InvariantCulture); }
+        get { return WEBTimeManagerScript.ParseTime(WEBTimeManagerScript.CurrentTime); }
     }
 
     /// <summary>
@@ -174,7 +173,7 @@ public class AdManager : UnityDoDesSingle<AdManager>
     private DateTime FullTime(Number number)
     {
         string time = AdModel.adTime[number.id];
-        return time == "" ? DateTime.MinValue : DateTime.ParseExact(time, WEBTimeManagerScript.TimeFormat, CultureInfo.InvariantCulture);
+        return time == "" ? DateTime.MinValue : WEBTimeManagerScript.ParseTime(time);
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -41,25 +40,11 @@ public class DownTImeButtonScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Seconds from the stamp to the current web time, months counted as 30 days as
-    /// GetMoneyDownTimeScript counts them.
+    /// Seconds from the stamp to the current web time.
     /// </summary>
     int WeatherDownTime()
     {
-        int[] cur = GetTimeSqite(WEBTimeManagerScript.CurrentTime);
-        int[] old = GetTimeSqite(PlayerPrefs.GetString("ButtonTimerTask"));
-        return (cur[0] - old[0]) * 12 * 30 * 24 * 3600 + (cur[1] - old[1]) * 30 * 24 * 3600 + (cur[2] - old[2]) * 24 * 3600
-            + (cur[3] - old[3]) * 3600 + (cur[4] - old[4]) * 60 + (cur[5] - old[5]);
-    }
-
-    int[] GetTimeSqite(string _str)
-    {
-        string[] infoArray = Regex.Split(_str, "[/]|[ ]|[:]");
-        int[] timeNumArray = new int[infoArray.Length];
-        for (int i = 0; i < infoArray.Length; i++)
-        {
-            timeNumArray[i] = int.Parse(infoArray[i]);
-        }
-        return timeNumArray;
+        return (int)(WEBTimeManagerScript.ParseTime(WEBTimeManagerScript.CurrentTime)
+            - WEBTimeManagerScript.ParseTime(PlayerPrefs.GetString("ButtonTimerTask"))).TotalSeconds;
     }
 }

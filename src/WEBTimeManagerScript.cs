@@ -17,6 +17,14 @@ public class WEBTimeManagerScript : MonoBehaviour
     public static string CurrentTime;
     public static int CurrentOnLineTime;
 
+    /// <summary>
+    /// Reads a time written in TimeFormat, such as CurrentTime or a stamp taken from it.
+    /// </summary>
+    public static DateTime ParseTime(string time)
+    {
+        return DateTime.ParseExact(time, TimeFormat, CultureInfo.InvariantCulture);
+    }
+
     DateTime startTime;
     float onLineTime;
     bool timeReady;
