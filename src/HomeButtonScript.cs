@@ -169,7 +169,7 @@ public class HomeButtonScript : MonoBehaviour {
         sprite_Arr[1] = _butName == HomeButtonEnum.TASK ? task_Sprite : task_Sprite_Not;
         sprite_Arr[2] = _butName == HomeButtonEnum.MYMENSSAGE ? myMessage_Sprite : myMessage_Sprite_Not;
         sprite_Arr[3] = _butName == HomeButtonEnum.TUIJIAN ? tuijian_Sprite : tuijian_Sprite_Not;
-        MyToolsScript.Instance.UIImageSetSprite( sprite_Arr, new Transform[] { footBall, taskPage, myMessagePage, tuiJian } );
+        MyToolsScript.Instance.UIImageSetSprite( sprite_Arr, footBall, taskPage, myMessagePage, tuiJian );
     }
 }
 

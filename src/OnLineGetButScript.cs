@@ -12,8 +12,11 @@ public class OnLineGetButScript : MonoBehaviour
     /// </summary>
     int[] onLineTimes = { 300, 600, 1200, 1800 };
 
+    Text showTime;
+
     void Start()
     {
+        showTime = transform.Find("GetAwardBut/Text").GetComponent<Text>();
         transform.Find("GetAwardBut").GetComponent<Button>().onClick.AddListener(GetOnLineAward);
         CreatShowAwardUI();
     }
@@ -31,7 +34,6 @@ public class OnLineGetButScript : MonoBehaviour
 
     void ShowDownTime()
     {
-        Text showTime = transform.Find("GetAwardBut/Text").GetComponent<Text>();
         int count = OnLineTimeManagerScript.OnLineGetAwardCount;
         if (count >= onLineTimes.Length)
         {
