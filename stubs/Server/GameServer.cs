@@ -37,6 +37,7 @@ namespace Server
         /// <summary>Amounts the cash-out page offers, in fen.</summary>
         static readonly int[] PayAmounts = { 30, 50, 100, 200, 1000, 2000 };
         const int CoinsPerFen = 100;      // 10000 coins = 1 yuan
+        const string TimeFormat = "yyyy/MM/dd HH:mm:ss";
 
         readonly HttpListener listener = new HttpListener();
         readonly Thread thread;
@@ -118,7 +119,7 @@ namespace Server
                     case "/v1/hb/upload": reply = Upload(q["token"], q["num"]); break;
                     case "/v1/wx/pay": reply = Pay(q["token"], q["fen"], q["num"]); break;
                     case "/v1/apprecommend": reply = Apps(self); break;
-                    case "/v1/time": reply = Ok(new JObject { ["time"] = DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) }); break;
+                    case "/v1/time": reply = Ok(new JObject { ["time"] = DateTime.Now.ToString(TimeFormat, CultureInfo.InvariantCulture) }); break;
                     default:
                         Send(ctx, 404, "text/plain", Encoding.UTF8.GetBytes("no route " + path));
                         return;
@@ -139,7 +140,7 @@ namespace Server
 
         JObject WithUser(string token, Func<User, JObject> then)
         {
-            User u = token != null && users.TryGetValue(token, out User found) ? found : null;
+            User u = FindUser(token);
             return u == null ? Fail(401, "请先登录微信") : then(u);
         }
 
@@ -194,7 +195,7 @@ namespace Server
             {
                 ["bind"] = 1,
                 ["logins"] = u.Logins,
-                ["cashOuts"] = new JArray(u.CashOuts.Select(c => new JObject { ["fen"] = c.Fen, ["time"] = c.Time.ToString("yyyy/MM/dd HH:mm:ss", CultureInfo.InvariantCulture) })),
+                ["cashOuts"] = new JArray(u.CashOuts.Select(c => new JObject { ["fen"] = c.Fen, ["time"] = c.Time.ToString(TimeFormat, CultureInfo.InvariantCulture) })),
             }));
         }
 
