@@ -28,7 +28,7 @@ public class CheatsSetScripts : MonoBehaviour {
     /// </summary>
     private void Update()
     {
-        if (JudgeInstall())
+        if (!JudgeInstall())
         {
             Destroy(this.gameObject);
         }

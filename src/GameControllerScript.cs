@@ -168,7 +168,7 @@ public class GameControllerScript : MonoBehaviour
          UnityDoDesSingle<DownLoadTaskTool>.Get.JudgeTask();
         if (!pause && PlayerPrefs.HasKey("MiJiSetOk") == false)
         {
-            if (JudgeInstall())
+            if (!JudgeInstall())
             {
                 ShowGetAwardScript ss = Instantiate(Resources.Load<GameObject>("UI/Task/ShowGetAwardSinginPage")).GetComponent<ShowGetAwardScript>();
                 ss.count = 1;
@@ -627,6 +627,7 @@ public class GameControllerScript : MonoBehaviour
                 Today_GetHBNum = Today_GetHBNum + (value - RedPackgeNum);
                 if (Today_GetHBNum > 10000)
                 {
+                    Today_GetHBNum = Today_GetHBNum - (value - RedPackgeNum);
                     ToolMessage_Action("已到每日红包币获取上限!");
                     return;
                 }

@@ -23,7 +23,7 @@ public class MiJiSetAdvScriptt : MonoBehaviour {
 
         // On every sixth level after level 6 (7, 13, 19, and so on), the panel opens on its own
         // unless it is already on screen.
-        if (GameControllerScript.Instance.LevelNum % 6 == 1 && !JudgeInstall() && GameControllerScript.Instance.LevelNum > 6)
+        if (GameControllerScript.Instance.LevelNum % 6 == 1 && JudgeInstall() && GameControllerScript.Instance.LevelNum > 6)
         {
             // Matches the default name of an instantiated copy of the prefab, to avoid opening a
             // second panel.
@@ -42,7 +42,7 @@ public class MiJiSetAdvScriptt : MonoBehaviour {
     {
         while (true)
         {
-            if (!JudgeInstall() && GameControllerScript.Instance.LevelNum > 6)
+            if (JudgeInstall() && GameControllerScript.Instance.LevelNum > 6)
             {
                 tanhao.SetActive(true);
                 transform.GetComponent<Button>().enabled = true;

@@ -160,10 +160,10 @@ public static partial class Scenes
         // The settings page that goAppDetailSettingIntent opens stands for the player granting it.
         StandIn.Java["com.unity3d.player.UnityPlayer.currentActivity"] = new AndroidJavaObject("android.app.Activity");
         StandIn.Java["com.huitoos.install.GetAppTool.initGecooder"] = "浙江省";
-        StandIn.Java["com.huitoos.install.Tool.lacksPermission"] = false;
-        StandIn.Java["com.solrezo.install.Tool.lacksPermission"] = false;
+        StandIn.Java["com.huitoos.install.Tool.lacksPermission"] = true;
+        StandIn.Java["com.solrezo.install.Tool.lacksPermission"] = true;
         StandIn.Java["com.solrezo.install.Tool.goAppDetailSettingIntent"] = new Func<object[], object>(args =>
-            StandIn.Java["com.huitoos.install.Tool.lacksPermission"] = StandIn.Java["com.solrezo.install.Tool.lacksPermission"] = true);
+            StandIn.Java["com.huitoos.install.Tool.lacksPermission"] = StandIn.Java["com.solrezo.install.Tool.lacksPermission"] = false);
 
         StandIn.RegisterPrefab("UI/ShowRecordMessageCanvas", () =>
         {
