@@ -47,12 +47,14 @@ public class LoadingTask_Script : MonoBehaviour
         // dock is true when download tasks are blocked for this location. Blocking hides the entry
         // even after two cash-outs.
         dock = !UnityDoDesSingle<LocationTool>.Get.IsCanOpenDownLoadTask;
-        // The listener is added again on every reveal, so repeated reveals can stack duplicate
-        // clicks.
+        // A reveal keeps to the location block and adds the listener only once, however often it
+        // comes.
         ShowImage_Button = delegate
         {
+            if (dock) return;
             myImage.enabled = true;
             loading_Task_Button.enabled = true;
+            loading_Task_Button.onClick.RemoveListener(CreatLoadingUI);
             loading_Task_Button.onClick.AddListener(CreatLoadingUI);
         };
         if ((GetMoney_NumCishu < 2) | dock)

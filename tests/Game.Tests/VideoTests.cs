@@ -89,8 +89,11 @@ public class VideoTests : GameTest
         StartGame();
         var game = GameControllerScript.Instance;
         int coins = game.RedPackgeNum;
+        // A third cash-out shows the entry again, and a click still opens one page.
+        LoadingTask_Script.GetMoney_NumCishu += 1;
         Click("GameSceneCanvas/LoadingTaskButton");
         StandIn.Frame();
+        Assert.Single(Object.FindObjectsOfType<Loading_TaskPage_Script>());
         const string start = "LoadingAppCanvas(Clone)/LoadingTaskPage/StartLoadingButton";
 
         Click(start);
@@ -104,6 +107,20 @@ public class VideoTests : GameTest
         Assert.Equal(4, Loading_TaskPage_Script.Task_Today_LoadingAppNum);
         Assert.Equal("1000红包币", GameObject.Find("ShowGetAwardSinginPage(Clone)/AwardNumberText").GetComponent<Text>().text);
         Assert.Empty(StandIn.Errors);
+    }
+
+    [Fact]
+    public void ABlockedPlaceKeepsTheDownloadEntryHiddenAfterTheSecondCashOut()
+    {
+        StandIn.Java["com.huitoos.install.GetAppTool.initGecooder"] = "北京市";
+        PlayerPrefs.SetInt("GetMoney_NumCishu", 1);
+        StartGame();
+        LoadingTask_Script.GetMoney_NumCishu += 1;
+
+        Assert.False(GameObject.Find("GameSceneCanvas/LoadingTaskButton").GetComponent<Image>().enabled);
+        StandIn.Click(GameObject.Find("GameSceneCanvas/LoadingTaskButton"));
+        StandIn.Frame();
+        Assert.Null(GameObject.Find("LoadingAppCanvas(Clone)"));
     }
 
     [Fact]
