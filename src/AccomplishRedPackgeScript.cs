@@ -203,6 +203,8 @@ public class AccomplishRedPackgeScript : MonoBehaviour
                     GameControllerScript.Instance.HaveNewLineTaskAccomplish--;
                     GameObject parentGameobj = GameObject.Find("TaskPageCanvas(Clone)").transform.Find("TaskHomePage/TaskBGImage/ButBGImage").gameObject;
                     parentGameobj.GetComponent<LineOrEveryDayScript>().CreatTaskList();
+                    AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
+                    tmpReference1.DisFeedAd();
                     Destroy(gameObject);
                 }
                 else {

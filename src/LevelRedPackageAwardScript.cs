@@ -68,8 +68,6 @@ public class LevelRedPackageAwardScript : MonoBehaviour
     public void BackPageButtonFunction()
     {
        
-        AdManager.Get.DisFeedAd();
-
         // In the level-6 first-withdrawal case with no linked account, back does nothing, so the
         // page can only be left through the withdrawal button.
         if (GameControllerScript.Instance.LevelNum == 6 && GameControllerScript.CreatRedPackageGetMoneyCount == 1 && WXMenagerScript.WXHasWithdrawal == 0 && WXMenagerScript.WXToken == "00000")
@@ -78,6 +76,7 @@ public class LevelRedPackageAwardScript : MonoBehaviour
         }
         else
         {
+            AdManager.Get.DisFeedAd();
             Destroy(transform.parent.gameObject);
         }
     }

@@ -93,6 +93,13 @@ public class TaskTests : GameTest
         Assert.True(Row(2).Find("ButBG/GoBut").gameObject.activeSelf);
         Assert.Null(GameObject.Find(Buttons + "LineTaskBut"));
 
+        // The plain claim pays the row's gold and takes the popup's feed ad away with it.
+        AdManager.isFeed = true;
+        int coins = GameControllerScript.Instance.RedPackgeNum;
+        Claim(Row(1));
+        Assert.Equal(coins + first.glod, GameControllerScript.Instance.RedPackgeNum);
+        Assert.Equal("CSJ feed ad closed", StandIn.Log.FindLast(l => l.StartsWith("CSJ feed ad")));
+
         Click(Buttons + "EveryDayTaskBut");
         StandIn.Frame();
         Assert.All(Rows(), r => Assert.Equal(JsonDateNameEnum.evelyDayArr, r.GetComponent<TaskIDScript>().taskKing));
