@@ -55,7 +55,7 @@ public class GetWEBDataScript
 
     private IEnumerator GteJson()
     {
-        UnityWebRequest www=UnityWebRequest.Get("http://adrec.example:15003/v1/apprecommend");//   /v1/apprecommend申请服务器目录
+        using UnityWebRequest www=UnityWebRequest.Get("http://adrec.example:15003/v1/apprecommend");//   /v1/apprecommend申请服务器目录
         yield return www.SendWebRequest();
         if (www.isHttpError || www.isNetworkError)
         {
@@ -67,7 +67,7 @@ public class GetWEBDataScript
 
             // A JSON null in "data" turns into the text "null", which is how an empty reply is
             // detected here.
-            string state = json["data"].ToString();//  向左转获取下载好的数据并转换为字符串
+            string state = json["data"].ToString(Formatting.None);//  向左转获取下载好的数据并转换为字符串
 
             if (state != "null")
             {
@@ -90,19 +90,22 @@ public class GetWEBDataScript
     #region 获取图片资源
     private IEnumerator GteImage()
     {
-        // count points at the URL being fetched and only moves on after a successful download.
+        // count points at the URL being fetched and moves on after each download, failed or not.
         count = 0;
         while (count < texture_Url.Length)
         {
             // The URL is taken from the JSON token's text, so any surrounding quote marks are
             // stripped first.
-            UnityWebRequest www = UnityWebRequest.Get(texture_Url[count].Trim('\"'));
+            using UnityWebRequest www = UnityWebRequest.Get(texture_Url[count].Trim('\"'));
             DownloadHandlerTexture texDl = new DownloadHandlerTexture(true);
             www.downloadHandler = texDl;
             yield return www.SendWebRequest();
             if (www.isHttpError || www.isNetworkError)
             {
                 UnityEngine.Debug.Log(www.error);
+                // A failed icon leaves its row's slot empty, and the next icon is fetched.
+                icon_Texture.Add(null);
+                count++;
             }
             else
             {

@@ -229,7 +229,8 @@ namespace Server
             foreach (JObject app in data["apps"])
             {
                 JObject row = (JObject)app.DeepClone();
-                row["icon_url"] = self + "/v1/icon.png";
+                // An app in the data file may name its own icon.
+                row["icon_url"] ??= self + "/v1/icon.png";
                 list.Add(row);
             }
             return Ok(list);

@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Server;
 using UnityEngine;
 using UnityEngine.UI;
@@ -119,5 +121,25 @@ public class CashTests : ServerTest
 
         Assert.True(StandIn.Click(content.GetChild(1).Find("DownLoadButton").gameObject));
         Assert.Contains("OpenURL http://apps.example/jibu.apk", StandIn.Log);
+    }
+
+    [Fact]
+    public void AnIconThatFailsLeavesItsRowBlankAndTheNextIconsLoad()
+    {
+        JObject data = JObject.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "apps.json")));
+        data["apps"][1]["icon_url"] = "http://adrec.example/v1/none.png";
+        string file = Path.Combine(Application.persistentDataPath, "apps.json");
+        File.WriteAllText(file, data.ToString());
+        ServeData(file);
+        StartGame();
+
+        Click("TuiJianBut");
+        StandIn.Frames(2);
+
+        var icons = GetWEBDataScript.GetRecommendJsonData.icon_Texture;
+        Assert.Equal(3, icons.Count);
+        Assert.Null(icons[1]);
+        Transform content = GameObject.Find("TuiJianPageCanvas(Clone)/Scroll View/Viewport/Content").transform;
+        Assert.NotNull(content.GetChild(2).Find("Icon").GetComponent<RawImage>().texture);
     }
 }

@@ -18,9 +18,10 @@ public abstract class GameTest
         StandIn.Reset();
         StandIn.LogWriter = TextWriter.Null;
         AdVideoStandIn.WatchToEnd = true;
-        // A new process starts without the last account's name and avatar.
+        // A new process starts without the last account's name and avatar, or the server's feed setting.
         WXMenagerScript.WXName = null;
         WXMenagerScript.WXIcon = null;
+        AdManager.isFeed = false;
         Scenes.Install();
     }
 
@@ -45,7 +46,7 @@ public abstract class GameTest
 /// <summary>A test with the game server stand-in running in-process, the code's host names mapped to it.</summary>
 public abstract class ServerTest : GameTest, IDisposable
 {
-    protected readonly GameServer server;
+    protected GameServer server;
 
     protected ServerTest()
     {
@@ -56,6 +57,14 @@ public abstract class ServerTest : GameTest, IDisposable
         server = GameServer.Start(port);
         StandIn.HostMap[new Uri(HttpTool.ServerUrl).Host] = "127.0.0.1:" + port;
         StandIn.HostMap["adrec.example"] = "127.0.0.1:" + port;
+    }
+
+    /// <summary>Serves this data file in place of apps.json, on the same port.</summary>
+    protected void ServeData(string dataFile)
+    {
+        int port = server.Port;
+        server.Dispose();
+        server = GameServer.Start(port, dataFile);
     }
 
     public void Dispose() => server.Dispose();
