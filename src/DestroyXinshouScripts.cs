@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public class DestroyXinshouScripts : MonoBehaviour {
 
-    GameObject GetMoneyButton;
+    public GameObject GetMoneyButton;
 
 	void Start () {
 

@@ -51,9 +51,7 @@ public class GetMoneyDownTimeScript : MonoBehaviour {
         if (PlayerPrefs.HasKey("GetMoneyDownTimes"))
         {
             int chaNum = WeatherSetSingin();
-            // At exactly 120 s the text shows "0-1:59" for a moment before the branch below clears
-            // the lock.
-            if (chaNum <= maxMintue * 60)
+            if (chaNum < maxMintue * 60)
             {
                 textBG.SetActive(true);
 

@@ -22,7 +22,7 @@ public class LoadStaticData {
     private string LoadTextData(string url) {
         // Busy-waits on WWW so that the loading is synchronous. On Android, StreamingAssets can
         // only be read through such a request, not through a file path.
-        WWW www = new WWW(url);
+        using WWW www = new WWW(url);
         while (!www.isDone) {};
         return www.text;
     }

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using System.Reflection;
+using System.Globalization;
 
 public class MyToolsScript {
    // 字段(单例对象1)
@@ -43,7 +44,7 @@ public class MyToolsScript {
       str = str.Remove(str.Length - 1, 1);
 
       string[] strArray1 = str.Split(',');//得到的数据串在这里转换一下类型
-      vec = new Vector3(float.Parse(strArray1[0]), float.Parse(strArray1[1]), float.Parse(strArray1[2]));
+      vec = new Vector3(float.Parse(strArray1[0], CultureInfo.InvariantCulture), float.Parse(strArray1[1], CultureInfo.InvariantCulture), float.Parse(strArray1[2], CultureInfo.InvariantCulture));
       return vec;
    }
 
@@ -96,7 +97,7 @@ public class MyToolsScript {
    /// <returns></returns>
    public bool Probability(int _probability) {
       int _min = Random.Range(0, 100);
-      if (_min <= _probability) {
+      if (_min < _probability) {
          return true;
       }
       return false;
