@@ -63,8 +63,9 @@ public class PointerMoveScript : MonoBehaviour
         angle = Mathf.Abs(childRotationVector3.y);//获取角度
         angleTargetNum = GetNum(angle);//调用获取数值方法，并传入角度
         _playerAnimator.Play("PlayFootBall");
-        // The ball is launched 0.2 s before the kick animation ends so it leaves the foot on
-        // contact.
+        // Update(0) enters the kick state at once, so the length read below is the kick's. The
+        // ball is launched 0.2 s before the kick animation ends so it leaves the foot on contact.
+        _playerAnimator.Update(0);
         Invoke("StarBallMove", _playerAnimator.GetCurrentAnimatorStateInfo(0).length - 0.2f);
     }
     #endregion
@@ -118,7 +119,7 @@ public class PointerMoveScript : MonoBehaviour
             Instantiate(Resources.Load<GameObject>("Effect/EffectXuLi")).transform.position = Vector3.zero;
             GameObject asg = Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
             asg.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
-            asg.transform.position = Vector3.zero;
+            asg.transform.localPosition = Vector3.zero;
             // Perfect shots in a row raise the gold bonus by 0.3 each, capped at 1.5 from the
             // fifth in a row onwards.
             GameControllerScript.Instance.attackPerfect += 1;
@@ -148,7 +149,7 @@ public class PointerMoveScript : MonoBehaviour
             AudioSourceFootBallScript.musicClip_Action(1);
             return 0;
         }
-        else if (angle < (middle + 6) && angle > middle)
+        else if (angle < (middle + 6) && angle >= middle)
         {
             // Any shot that is not perfect ends the streak and clears the bonus.
             GameControllerScript.Instance.attackPerfect = 0;

@@ -112,11 +112,19 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo { public float length; }
 
-    /// <summary>Every state lasts 1 s.</summary>
+    /// <summary>A state lasts as StandIn.ClipLengths gives, else 1 s. As in Unity, Play enters the state
+    /// at the animator's next update: Update, or the next frame.</summary>
     public class Animator : Behaviour
     {
-        public void Play(string stateName) { }
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) => new AnimatorStateInfo { length = 1 };
+        string state = "", next;
+        int playFrame;
+        public void Play(string stateName) { next = stateName; playFrame = Time.frameCount; }
+        public void Update(float deltaTime) { if (next != null) { state = next; next = null; } }
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            if (Time.frameCount > playFrame) Update(0);
+            return new AnimatorStateInfo { length = StandIn.ClipLengths.TryGetValue(state, out float length) ? length : 1 };
+        }
     }
 
     public class AudioSource : Behaviour

@@ -23,7 +23,10 @@ public class KickTests : GameTest
         var game = GameControllerScript.Instance;
 
         Kick(0);
-        StandIn.Advance(2);
+        // The ball leaves 0.2 s before the end of the kick's 0.5 s animation.
+        StandIn.Advance(0.4f);
+        Assert.True(GameObject.FindGameObjectWithTag("Ball").transform.position.z > 0);
+        StandIn.Advance(1.6f);
         Assert.True(game.FootBallMove);
         Assert.InRange(GameObject.FindGameObjectWithTag("Ball").transform.position.z, 100, 360);
         Assert.Null(GameObject.Find("AttributeLevelBG"));
