@@ -125,6 +125,8 @@ public class ReallyUI : MonoBehaviour
             }
             else
             {
+                // A pooled tile may come from an empty cell, whose image was turned off.
+                word.GetComponent<Image>().enabled = true;
                 word.GetComponent<Image>().sprite = Resources.Load<Sprite>(word.id.ToString());
             }
 
@@ -183,9 +185,8 @@ public class ReallyUI : MonoBehaviour
         List<int> wordsList = new List<int>();
         for (int i = 0; i < wordNum; i++)
         {
-            // Range's upper bound is exclusive for ints, so the last remaining entry is never
-            // chosen.
-            int ran = Random.Range(0, idList.Count - 1);
+            // Range's upper bound is exclusive for ints, so every remaining entry can be chosen.
+            int ran = Random.Range(0, idList.Count);
             Debug.Log("随机id：" + idList[ran].ToString());
             var wordsData = StaticData.Ins.WordsDataAutoData[idList[ran]];
             wordsList.Add(wordsData.first);
@@ -218,7 +219,7 @@ public class ReallyUI : MonoBehaviour
         // The area must hold at least 2*wordNum cells, or indexing the empty list fails.
         for (int i = 0; i < wordsList.Count; i++)
         {
-            int wordInLevelIndex = Random.Range(0, unusable.Count - 1);
+            int wordInLevelIndex = Random.Range(0, unusable.Count);
             l[unusable[wordInLevelIndex]] = wordsList[i];
             unusable.RemoveAt(wordInLevelIndex);
         }
@@ -239,14 +240,14 @@ public class ReallyUI : MonoBehaviour
     }
 
     /// <summary>
-    /// True when gridIndex is one cell left, right, up or down of selectIndex; the row edge is not
-    /// checked, so index 7 counts as next to 6.
+    /// True when gridIndex is one cell left, right, up or down of selectIndex, in the same row for
+    /// left and right, so index 7 is not next to 6.
     /// </summary>
     public bool nearby(int gridIndex)
     {
         Debug.Log(gridIndex.ToString() + ":" + selectIndex.ToString());
-        if (selectIndex + 1 == gridIndex
-            || selectIndex - 1 == gridIndex
+        if ((selectIndex + 1 == gridIndex && gridIndex % width != 0)
+            || (selectIndex - 1 == gridIndex && selectIndex % width != 0)
             || selectIndex + width == gridIndex
             || selectIndex - width == gridIndex)
         {
@@ -392,12 +393,12 @@ public class ReallyUI : MonoBehaviour
         else if (dir == 3)
         {
             id = wordsV[word.id][select.id];
-            pos = new Vector3(pos.x, pos.y - 42.5f, pos.z);
+            pos = new Vector3(pos.x, pos.y + 42.5f, pos.z);
         }
         else if (dir == 4)
         {
             id = wordsV[select.id][word.id];
-            pos = new Vector3(pos.x, pos.y + 42.5f, pos.z);
+            pos = new Vector3(pos.x, pos.y - 42.5f, pos.z);
         }
 
         // Must run before finishIndex++, since it uses finishIndex to choose the target slot.

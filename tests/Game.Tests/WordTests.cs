@@ -16,7 +16,7 @@ public class WordTests : GameTest
         StartGame();
         var game = GameControllerScript.Instance;
         int gold = game.GoldNum;
-        // The README's level: 14 at cell 16 pairs right of 13 at 8, 10 at 30 right of 9 at 10.
+        // The README's level: 14 at cell 16 pairs right of 13 at 8, 2 at 39 right of 1 at 18.
         Assert.Equal(14, TileAt(16));
         Program.Drag(new[] { 16, 2 });
         Assert.Equal(14, TileAt(16));
@@ -28,7 +28,7 @@ public class WordTests : GameTest
         var slot = Grid.finishParent.GetChild(0).position;
         Assert.Contains(Object.FindObjectsOfType<FinishWord>(), f => f.transform.position == slot);
 
-        Program.Drag(new[] { 30, 23, 24, 25, 18, 11 });
+        Program.Drag(new[] { 39, 32, 25, 26, 19 });
         Assert.Equal(1, game.LevelNum);
         StandIn.Advance(1.5f);
         Assert.Equal(2, game.LevelNum);
@@ -40,11 +40,17 @@ public class WordTests : GameTest
     [Fact]
     public void RewardPopupPaysWhatItShowsDirectlyAndWithoutVideoOnceTheCountsAreUsed()
     {
+        Random.InitState(2);
         StartGame();
         var game = GameControllerScript.Instance;
         for (int claim = 0; claim < 2; claim++)
         {
-            if (claim == 1) game.TenAwardGetBut = game.EnghtAwardGetBut = game.SiexAwardGetBut = game.ThreeAwardGetBut = 0;
+            if (claim == 1)
+            {
+                // Past level 6 the amount is rolled, and what the popup shows is what it pays.
+                game.LevelNum = 10;
+                game.TenAwardGetBut = game.EnghtAwardGetBut = game.SiexAwardGetBut = game.ThreeAwardGetBut = 0;
+            }
             Grid.win(true);
             StandIn.Advance(4);
             var popup = GameObject.Find("ClearingWinRedPackageCanvas(Clone)");
