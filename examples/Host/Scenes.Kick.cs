@@ -12,7 +12,6 @@ public static partial class Scenes
         Obj("Pointer", board.transform, typeof(PointerMoveScript));
         GameObject player = Obj("Player", null, typeof(Animator));
         player.tag = "Player";
-        StandIn.ClipLengths["PlayFootBall"] = 0.5f;
         GameObject ball = Obj("Ball", null, typeof(BallMoveScript));
         ball.tag = "Ball";
         Obj("Target").transform.position = new Vector3(0, 0, 400);
@@ -37,6 +36,7 @@ public static partial class Scenes
 
     static partial void RegisterKick()
     {
+        StandIn.ClipLengths["PlayFootBall"] = 0.5f;
         StandIn.RegisterPrefab("UI/UIPage/ClearingWinCanvas", () => ClearingPanel("ClearingWinCanvas", typeof(ClearingWinPackageScript)));
         StandIn.RegisterPrefab("UI/UIPage/ClearingLoseCanvas", () =>
         {
