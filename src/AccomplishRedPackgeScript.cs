@@ -89,8 +89,7 @@ public class AccomplishRedPackgeScript : MonoBehaviour
         float tmpChangeNum = (GameControllerScript.Instance.RedPackgeNum) / 10000f;
         showMoney_Text.text = string.Format("当前余额:{0}红包币≈{1}元", GameControllerScript.Instance.RedPackgeNum, ((int)(tmpChangeNum * 100) / 100f).ToString("0.00"));
         //根据不同的奖励类型 显示不同的奖励个数
-        AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
-        tmpReference1.ShowFeedAd();
+        UnityDoDesSingle<AdManager>.Get.ShowFeedAd();
 
         showRedPackageNum = transform.Find("AwardNumberText").GetComponent<Text>();
         Debug.Log(awardking_Enum);
@@ -164,8 +163,7 @@ public class AccomplishRedPackgeScript : MonoBehaviour
                     parentGameobj.GetComponent<CreatSingInScript>().CreatSinginNum();
                     SinginTanhaoShwo.weatherSings = 1; 
                     SingInbutScript.Action_ButtonSing.Invoke();
-                    AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
-                    tmpReference1.DisFeedAd();
+                    UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                     Destroy(gameObject);
                 }
                 else {
@@ -183,8 +181,7 @@ public class AccomplishRedPackgeScript : MonoBehaviour
                     GameControllerScript.Instance.RedPackgeNum += OnLineRedPackageNumber;
                     OnLineTimeManagerScript.OnLineGetAwardCount++;
                     GameObject.Find("SinginCanvas(Clone)").transform.Find("OnLineBGImage/OnLineAwardShow").GetComponent<OnLineGetButScript>().CreatShowAwardUI();
-                    AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
-                    tmpReference1.DisFeedAd();
+                    UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                     Destroy(gameObject);
                 }
                 else {
@@ -203,8 +200,7 @@ public class AccomplishRedPackgeScript : MonoBehaviour
                     GameControllerScript.Instance.HaveNewLineTaskAccomplish--;
                     GameObject parentGameobj = GameObject.Find("TaskPageCanvas(Clone)").transform.Find("TaskHomePage/TaskBGImage/ButBGImage").gameObject;
                     parentGameobj.GetComponent<LineOrEveryDayScript>().CreatTaskList();
-                    AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
-                    tmpReference1.DisFeedAd();
+                    UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                     Destroy(gameObject);
                 }
                 else {
@@ -222,8 +218,7 @@ public class AccomplishRedPackgeScript : MonoBehaviour
                     GameControllerScript.Instance.HaveNewTaskAccomplish--;
                     GameObject parentGameobj = GameObject.Find("TaskPageCanvas(Clone)").transform.Find("TaskHomePage/TaskBGImage/ButBGImage").gameObject;
                     parentGameobj.GetComponent<LineOrEveryDayScript>().CreatTaskList();
-                    AdManager tmpReference1 = UnityDoDesSingle<AdManager>.Get;
-                    tmpReference1.DisFeedAd();
+                    UnityDoDesSingle<AdManager>.Get.DisFeedAd();
                     Destroy(gameObject);
                 }
                 else {

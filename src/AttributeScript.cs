@@ -216,11 +216,10 @@ public class AttributeScript : MonoBehaviour {
     /// 升级所需金币
     /// </summary>
     public int GetUpLevelGoldNum( int levelNum ) {
-        int ahh = levelNum;
-        if ( ahh >= 100 ) {
-            return 2 * ahh + 230;
+        if ( levelNum >= 100 ) {
+            return 2 * levelNum + 230;
         } else {
-            return ( int )( ( 1 + ( 0.01 * ahh ) ) * 2 * ahh + 30 );
+            return ( int )( ( 1 + ( 0.01 * levelNum ) ) * 2 * levelNum + 30 );
         }
     }
 }

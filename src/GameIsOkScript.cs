@@ -15,7 +15,6 @@ public class GameIsOkScript : MonoBehaviour, IPointerClickHandler
     // Start is called before the first frame update
     void Start()
     {
-        GameObject obj = GameObject.Find("DirectionBoard/Pointer") as GameObject;
         pointer_Script = GameObject.Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>();
     }
     public void OnPointerClick(PointerEventData eventData)

@@ -109,9 +109,7 @@ public class GetWEBDataScript
             }
             else
             {
-                Texture2D text = null;
-                text = texDl.texture;
-                icon_Texture.Add(text);
+                icon_Texture.Add(texDl.texture);
                 // After the last icon the coroutine stops itself instead of moving count past the
                 // end.
                 if (count < texture_Url.Length - 1)

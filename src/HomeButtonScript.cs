@@ -132,7 +132,7 @@ public class HomeButtonScript : MonoBehaviour {
             }
         }
         // The recommend page loads straight from Resources rather than through CreatUGUI.
-        tuiJian_ui = Instantiate( Resources.Load<GameObject>( "TuiJain/TuiJianPageCanvas" ) ) as GameObject;
+        tuiJian_ui = Instantiate( Resources.Load<GameObject>( "TuiJain/TuiJianPageCanvas" ) );
     }
 
     /// <summary>
@@ -393,11 +393,10 @@ public class UpAttributeScript : MonoBehaviour {
     /// 升级所需金币
     /// </summary>
     public int GetUpLevelGoldNum( int levelNum ) {
-        int ahh = levelNum;
-        if ( ahh >= 100 ) {
-            return 2 * ahh + 230;
+        if ( levelNum >= 100 ) {
+            return 2 * levelNum + 230;
         } else {
-            return ( int )( ( 1 + ( 0.01 * ahh ) ) * 2 * ahh + 30 );
+            return ( int )( ( 1 + ( 0.01 * levelNum ) ) * 2 * levelNum + 30 );
         }
     }
 }

@@ -42,11 +42,10 @@ public class LoadingTask_Script : MonoBehaviour
 
     void Start()
     {
-        bool dock = false;
         Debug.Log("");
         // dock is true when download tasks are blocked for this location. Blocking hides the entry
         // even after two cash-outs.
-        dock = !UnityDoDesSingle<LocationTool>.Get.IsCanOpenDownLoadTask;
+        bool dock = !UnityDoDesSingle<LocationTool>.Get.IsCanOpenDownLoadTask;
         // A reveal keeps to the location block and adds the listener only once, however often it
         // comes.
         ShowImage_Button = delegate

@@ -38,7 +38,7 @@ public class LocationTool : UnityDoDesSingle<LocationTool>
     {
         AndroidJavaClass androidJavaClass = new AndroidJavaClass("com.huitoos.install.GetAppTool");
         // The native call gets the current Android activity from HttpTool.
-        string provinceName = androidJavaClass.CallStatic<string>("initGecooder", HttpTool.GetActivity() as object);
+        string provinceName = androidJavaClass.CallStatic<string>("initGecooder", HttpTool.GetActivity());
         Debug.Log("获取到的城市名字：" + provinceName);
         Debug.Log("获取到的城市名字：" + provinceName);
         // A listed city turns the task off; every other result turns it on.

@@ -84,7 +84,7 @@ public class LuckyTruntableControllerScript : MonoBehaviour {
     public  void RotatiomGetAward() {
         //展示奖品以及角度
         luckyPointer.rotation = Quaternion.Euler(Vector3.zero);
-        _prize = GetAward(100-100+11- LuckyDrowNumber);//抽取到那个奖品了
+        _prize = GetAward(11 - LuckyDrowNumber);//抽取到那个奖品了
         PointerRotationIE(_prize);//开始转动
         LuckyDrowNumber--; 
         GameControllerScript.Instance.OnDayLuckyNum++;

@@ -37,15 +37,12 @@ public class MyToolsScript {
       PropertyInfo m_propertyInfo_rotationOrder = transformType.GetProperty("rotationOrder", BindingFlags.Instance | BindingFlags.NonPublic);//获取到面板上的旋转顺序
       object m_OldRotationOrder = m_propertyInfo_rotationOrder.GetValue(transform, null);
       System.Object[] obj = new System.Object[] { m_OldRotationOrder };
-      System.Type type = transform.GetType();
-      MethodInfo methodInfo = type.GetMethod("GetLocalEulerAngles", BindingFlags.NonPublic | BindingFlags.Instance);
-      Vector3 vec = new Vector3();
+      MethodInfo methodInfo = transformType.GetMethod("GetLocalEulerAngles", BindingFlags.NonPublic | BindingFlags.Instance);
       string str = methodInfo.Invoke(transform, obj).ToString().Remove(0, 1);
       str = str.Remove(str.Length - 1, 1);
 
       string[] strArray1 = str.Split(',');//得到的数据串在这里转换一下类型
-      vec = new Vector3(float.Parse(strArray1[0], CultureInfo.InvariantCulture), float.Parse(strArray1[1], CultureInfo.InvariantCulture), float.Parse(strArray1[2], CultureInfo.InvariantCulture));
-      return vec;
+      return new Vector3(float.Parse(strArray1[0], CultureInfo.InvariantCulture), float.Parse(strArray1[1], CultureInfo.InvariantCulture), float.Parse(strArray1[2], CultureInfo.InvariantCulture));
    }
 
 
@@ -169,15 +166,11 @@ public class MyToolsScript {
          image_Parent = new UIButtonScript();
       }
 
-      System.Type type = _uiType;
-      bool SHOW = _showOrHide;
-      Transform[] tfs = _ui;
-
-      if (type== typeof(Button)) {
-         butt_Parent.UISetEnable(type, SHOW, tfs);
+      if (_uiType== typeof(Button)) {
+         butt_Parent.UISetEnable(_uiType, _showOrHide, _ui);
       } 
-      if (type == typeof(Image)) {
-         image_Parent.UISetEnable(type, SHOW, tfs);
+      if (_uiType == typeof(Image)) {
+         image_Parent.UISetEnable(_uiType, _showOrHide, _ui);
       }
       
    }

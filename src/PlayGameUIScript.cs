@@ -34,7 +34,6 @@ public class PlayGameUIScript : MonoBehaviour, IPointerClickHandler
         {
             obj.SetActive(true);
         }
-        GameObject.Find("DirectionBoard/Pointer");
         pointer_Script = GameObject.Find("DirectionBoard/Pointer").GetComponent<PointerMoveScript>();
     }
 

@@ -332,8 +332,7 @@ public class ReallyUI : MonoBehaviour
     /// </summary>
     private void checkWord()
     {
-        Word word = null;
-        word = checkLeft();
+        Word word = checkLeft();
         if (word != null)
         {
             handleWord(word, 1);

@@ -147,8 +147,7 @@ public class RedPackageAwardScript : MonoBehaviour
                     GameControllerScript.CreatRedPackageGetMoneyCount = 1;
                 }
                 GameControllerScript.Instance.RedPackgeNum += redPackageNumber;
-                AdManager tmpReference2 = UnityDoDesSingle<AdManager>.Get;
-                tmpReference2.DisFeedAd();
+                UnityDoDesSingle<AdManager>.Get.DisFeedAd();
 
                 GameControllerScript.Instance.LoadGameScenePlay();
                 return;
@@ -181,8 +180,7 @@ public class RedPackageAwardScript : MonoBehaviour
         {
             GameControllerScript.CreatRedPackageGetMoneyCount = 1;
         }
-        AdManager tmpReference2 = UnityDoDesSingle<AdManager>.Get;
-        tmpReference2.DisFeedAd();
+        UnityDoDesSingle<AdManager>.Get.DisFeedAd();
 
         GameControllerScript.Instance.LoadGameScenePlay();
 
