@@ -170,10 +170,10 @@ public class AttributeScript : MonoBehaviour {
                 data = GameControllerScript.Instance.Force;
                 goldNum = GetUpLevelGoldNum( data );
                 // Each level adds 10 percent: level 3 shows 30 percent.
-                int SSS = data * 10;
+                int percent = data * 10;
                 attributShow.transform.Find( "UpLevelBut/GoldUpLevelNumText" ).GetComponent<Text>().text = ( goldNum ).ToString();
                 attributShow.transform.Find( "ShowLevelText" ).GetComponent<Text>().text = "力量(" + data.ToString() + "级)";
-                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球力量增加" + SSS.ToString() + "%";
+                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球力量增加" + percent.ToString() + "%";
                 break;
             case AttributeEnum.Speed:
                 // At tutorial step 6 the speed button is lifted with its own Canvas and raycaster
@@ -188,26 +188,26 @@ public class AttributeScript : MonoBehaviour {
                 }
                 data = GameControllerScript.Instance.Speed;
                 goldNum = GetUpLevelGoldNum( data );
-                SSS = data * 10;
+                percent = data * 10;
                 attributShow.transform.Find( "UpLevelBut/GoldUpLevelNumText" ).GetComponent<Text>().text = ( goldNum ).ToString();
                 attributShow.transform.Find( "ShowLevelText" ).GetComponent<Text>().text = "速度(" + data.ToString() + "级)";
-                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球速度增加" + SSS.ToString() + "%";
+                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球速度增加" + percent.ToString() + "%";
                 break;
             case AttributeEnum.Elasticity:
                 data = GameControllerScript.Instance.Elastic;
                 goldNum = GetUpLevelGoldNum( data );
-                SSS = data * 10;
+                percent = data * 10;
                 attributShow.transform.Find( "UpLevelBut/GoldUpLevelNumText" ).GetComponent<Text>().text = ( goldNum ).ToString();
                 attributShow.transform.Find( "ShowLevelText" ).GetComponent<Text>().text = "弹力(" + data.ToString() + "级)";
-                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球弹力增加" + SSS.ToString() + "%";
+                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "踢球弹力增加" + percent.ToString() + "%";
                 break;
             case AttributeEnum.OFFLine:
                 data = GameControllerScript.Instance.OFFLineNum;
                 goldNum = GetUpLevelGoldNum( data );
-                SSS = data * 10;
+                percent = data * 10;
                 attributShow.transform.Find( "UpLevelBut/GoldUpLevelNumText" ).GetComponent<Text>().text = ( goldNum ).ToString();
                 attributShow.transform.Find( "ShowLevelText" ).GetComponent<Text>().text = "离线(" + data.ToString() + "级)";
-                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "离线金币增加" + SSS.ToString() + "%";
+                attributShow.transform.Find( "Text" ).GetComponent<Text>().text = "离线金币增加" + percent.ToString() + "%";
                 break;
         }
     }

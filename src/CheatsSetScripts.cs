@@ -12,7 +12,7 @@ public class CheatsSetScripts : MonoBehaviour {
     {
         
         // Opens the app's system settings page, where the player can grant the permission.
-        set_Button.onClick.AddListener(JudgeInstall2);
+        set_Button.onClick.AddListener(GoAppDetailSetting);
 
         close_Button.onClick.AddListener(delegate {
 
@@ -43,7 +43,7 @@ public class CheatsSetScripts : MonoBehaviour {
 
         return judgemantCls.CallStatic<bool>("lacksPermission", new object[] { YLBAdManager.GetActivity() });
     }
-    public void JudgeInstall2()
+    public void GoAppDetailSetting()
     {
         AndroidJavaClass judgemantCls = new AndroidJavaClass("com.solrezo.install.Tool");
 

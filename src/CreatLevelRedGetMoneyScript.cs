@@ -10,12 +10,12 @@ public class CreatLevelRedGetMoneyScript : MonoBehaviour
     {
         if (GameControllerScript.CreatRedPackageGetMoneyCount == 1)
         {
-            GetMoney1FD();
+            CreatLevelRedPackagePage();
         }
     }
 
-    #region GetMoney1FD
-    public void GetMoney1FD()
+    #region CreatLevelRedPackagePage
+    public void CreatLevelRedPackagePage()
     {
         Instantiate(Resources.Load<GameObject>("UI/UIPage/RedPackage/LevelRedPackagePageCanvas"));
     }

@@ -276,9 +276,9 @@ public class GameControllerScript : MonoBehaviour
         Application.targetFrameRate = 60; // 帧率刷新频率60次/秒
         Instance = this;
         DontDestroyOnLoad(this.gameObject);
-        LoadStaticData ata = new LoadStaticData();
-        ata.init();
-        StaticData.Start(ata);
+        LoadStaticData data = new LoadStaticData();
+        data.init();
+        StaticData.Start(data);
         //创建JSON文件
         MyToolsScript.Instance.CreatJson();
         //处理JSON文件的本地时间计数

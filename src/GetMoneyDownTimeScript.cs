@@ -21,7 +21,7 @@ public class GetMoneyDownTimeScript : MonoBehaviour {
         LookVideo = transform.GetComponent<UnityEngine.UI.Button>();
 
         // Restores the locked state after a restart if the cooldown has not yet elapsed.
-        if (PlayerPrefs.HasKey("GetMoneyDownTimes") && WeatherSetSingin() < maxMintue * 60)
+        if (PlayerPrefs.HasKey("GetMoneyDownTimes") && ElapsedSeconds() < maxMintue * 60)
         {
             LookVideo.enabled = false;
             textBG.SetActive(true);
@@ -50,7 +50,7 @@ public class GetMoneyDownTimeScript : MonoBehaviour {
 
         if (PlayerPrefs.HasKey("GetMoneyDownTimes"))
         {
-            int chaNum = WeatherSetSingin();
+            int chaNum = ElapsedSeconds();
             if (chaNum < maxMintue * 60)
             {
                 textBG.SetActive(true);
@@ -89,14 +89,14 @@ public class GetMoneyDownTimeScript : MonoBehaviour {
     /// Seconds from the stored stamp to the current web time. Months are counted as 30 days and
     /// years as 360 days, so the result is exact only within a single month.
     /// </summary>
-    int WeatherSetSingin()
+    int ElapsedSeconds()
     {
-        string str = WEBTimeManagerScript.CurrentTime;
+        string now = WEBTimeManagerScript.CurrentTime;
 
-        string str2 = PlayerPrefs.GetString("GetMoneyDownTimes");
+        string stamp = PlayerPrefs.GetString("GetMoneyDownTimes");
 
-        int[] currenTime = GetTimeSqite(str);
-        int[] everyTime = GetTimeSqite(str2);
+        int[] currenTime = GetTimeSqite(now);
+        int[] everyTime = GetTimeSqite(stamp);
 
         int everyTime_NianCha = currenTime[0] - everyTime[0];
         int everyTime_YueCha = currenTime[1] - everyTime[1];

@@ -27,20 +27,20 @@ public class GetWEBDataScript
         }
     }
     private static GetWEBDataScript instance;
-    Coroutine corout0;
-    Coroutine corout1;
-    MonoBehaviour momo;
+    Coroutine jsonCoroutine;
+    Coroutine imageCoroutine;
+    MonoBehaviour mono;
     public List<Texture2D> icon_Texture;
     public string[] texture_Url;
     private JArray _jsonData_arr;
     private int count = 0;
     #region 初始化本脚本
-    public void Init_GetWEBDataScript(MonoBehaviour _momo)
+    public void Init_GetWEBDataScript(MonoBehaviour _mono)
     {
-        momo = _momo;
-        // The icon coroutine is started from inside GteJson, so this one call drives both
+        mono = _mono;
+        // The icon coroutine is started from inside GetJson, so this one call drives both
         // downloads.
-        corout0 = momo.StartCoroutine(GteJson());//在这里利用串链开启了webrequest协程
+        jsonCoroutine = mono.StartCoroutine(GetJson());//在这里利用串链开启了webrequest协程
         // The list is only created after the coroutine starts; this works because the coroutine
         // suspends on its request before it can add icons.
         icon_Texture = new List<Texture2D>();
@@ -53,7 +53,7 @@ public class GetWEBDataScript
         get { return _jsonData_arr; }
     }
 
-    private IEnumerator GteJson()
+    private IEnumerator GetJson()
     {
         using UnityWebRequest www=UnityWebRequest.Get("http://adrec.example:15003/v1/apprecommend");//   /v1/apprecommend申请服务器目录
         yield return www.SendWebRequest();
@@ -81,14 +81,14 @@ public class GetWEBDataScript
                    texture_Url[i] = _jsonData_arr[i]["icon_url"].ToString();
                 }
 
-                corout1 = momo.StartCoroutine(GteImage());
-                momo.StopCoroutine(corout0);
+                imageCoroutine = mono.StartCoroutine(GetImage());
+                mono.StopCoroutine(jsonCoroutine);
             }
         }
     }
     #endregion
     #region 获取图片资源
-    private IEnumerator GteImage()
+    private IEnumerator GetImage()
     {
         // count points at the URL being fetched and moves on after each download, failed or not.
         count = 0;
@@ -118,7 +118,7 @@ public class GetWEBDataScript
                 }
                 else
                 {
-                    momo.StopCoroutine(corout1);//关闭该协程
+                    mono.StopCoroutine(imageCoroutine);//关闭该协程
                 }
             }
         }

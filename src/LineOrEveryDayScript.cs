@@ -30,9 +30,9 @@ public class LineOrEveryDayScript : MonoBehaviour
     //显示初始任务
     private void ShowLineTask()
     {
-        Vector3 tatVector3 = contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition;
+        Vector3 contentPos = contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition;
         // Scroll goes back to the top whenever the list switches.
-        contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition = new Vector3(tatVector3.x, 0, tatVector3.z);
+        contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition = new Vector3(contentPos.x, 0, contentPos.z);
         MyToolsScript.Instance.GameObjectShowOrHide(false, lineButton_obj.gameObject);
         MyToolsScript.Instance.GameObjectShowOrHide(true, evelyDayButton_obj.gameObject);
         _king = TaskKingEnum.LinTask;
@@ -41,8 +41,8 @@ public class LineOrEveryDayScript : MonoBehaviour
     //显示每日任务
     private void ShowEvelyDayTask()
     {
-        Vector3 tatVector3 = contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition;
-        contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition = new Vector3(tatVector3.x, 0, tatVector3.z);
+        Vector3 contentPos = contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition;
+        contentTaskShowListBG.GetComponent<RectTransform>().anchoredPosition = new Vector3(contentPos.x, 0, contentPos.z);
         MyToolsScript.Instance.GameObjectShowOrHide(true, lineButton_obj.gameObject);
         MyToolsScript.Instance.GameObjectShowOrHide(false, evelyDayButton_obj.gameObject);
         _king = TaskKingEnum.EveryDayTask;

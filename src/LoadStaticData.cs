@@ -46,31 +46,31 @@ public class LoadStaticData {
         UnityEngine.Debug.Log(csvName);
 
         //做整理
-        string[] s = csvDict[csvName].Replace("\n", "").Split('\r');
+        string[] rows = csvDict[csvName].Replace("\n", "").Split('\r');
 
         //得到表头 得到对应的表头名称
-        string[] s1 = s[1].Split(',');
+        string[] header = rows[1].Split(',');
         //-------------------计时--------------------
         Stopwatch sw = new Stopwatch();
         sw.Start();
         //从s长度 遍历i
-        for (int i = 2; i < s.Length-1; i++)
+        for (int i = 2; i < rows.Length-1; i++)
         {
 
             //每行等于对应数据的值
-            string[] s3 = s[i].Split(',');
+            string[] cells = rows[i].Split(',');
             T t = new T();
-            for (int j = 0; j < s1.Length; j++)
+            for (int j = 0; j < header.Length; j++)
             {
                 // Only the part of the header before '|' is used as the field name. Setters ignore
                 // unknown names.
-                string propName = s1[j].Split('|')[0];
+                string propName = header[j].Split('|')[0];
                 // A row with fewer cells than the header throws an index error.
-                t[propName] = s3[j];
+                t[propName] = cells[j];
             }
 
             // The first column is used as the key. A duplicate id throws.
-            dict.Add(int.Parse(s3[0]),t);
+            dict.Add(int.Parse(cells[0]),t);
         }
         sw.Stop();
     }

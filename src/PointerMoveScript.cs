@@ -12,7 +12,7 @@ public class PointerMoveScript : MonoBehaviour
     /// The pointer swings between -33 and +33 degrees around Y; the direction flips at either end.
     /// </summary>
     float maxRotationAnigle = 33;
-    float mainRotationAnigle = -33;
+    float minRotationAnigle = -33;
     float rotationY;
     int pointerRationDiction = 1;
     float pointerRotationSpeed = 3;
@@ -85,7 +85,7 @@ public class PointerMoveScript : MonoBehaviour
     void ControllerPointerRotation()
     {
         rotationY = MyToolsScript.Instance.GetInspectorRotationValueMethod(transform).y;
-        if (rotationY <= mainRotationAnigle)
+        if (rotationY <= minRotationAnigle)
         {
             pointerRationDiction = 1;
         }
@@ -113,36 +113,36 @@ public class PointerMoveScript : MonoBehaviour
         // Shot bands in degrees from centre: under 3 is perfect (0), 3–9 gives 1, 9–15 gives 2,
         // 15–21 gives 3, 21–27 gives 4, and anything else gives 5.
         float middle = 3;
-        Transform geshihua = GameObject.Find("GameSceneCanvas").transform;
+        Transform gameSceneCanvas = GameObject.Find("GameSceneCanvas").transform;
         if (angle < middle)
         {
             Instantiate(Resources.Load<GameObject>("Effect/EffectXuLi")).transform.position = Vector3.zero;
-            GameObject asg = Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
-            asg.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
-            asg.transform.localPosition = Vector3.zero;
+            GameObject trail = Instantiate(Resources.Load<GameObject>("Effect/EffectTuoWei"));
+            trail.transform.SetParent(GameObject.FindGameObjectWithTag("Ball").transform);
+            trail.transform.localPosition = Vector3.zero;
             // Perfect shots in a row raise the gold bonus by 0.3 each, capped at 1.5 from the
             // fifth in a row onwards.
             GameControllerScript.Instance.attackPerfect += 1;
             switch (GameControllerScript.Instance.attackPerfect)
             {
                 case 1:
-                    Instantiate(Resources.Load<GameObject>("FootEff/perfect1"),geshihua);
+                    Instantiate(Resources.Load<GameObject>("FootEff/perfect1"),gameSceneCanvas);
                     GameControllerScript.Instance.upGolde = 0.3f;
                     break;
                 case 2:
-                    Instantiate(Resources.Load<GameObject>("FootEff/perfect2"), geshihua);
+                    Instantiate(Resources.Load<GameObject>("FootEff/perfect2"), gameSceneCanvas);
                     GameControllerScript.Instance.upGolde = 0.6f;
                     break;
                 case 3:
-                    Instantiate(Resources.Load<GameObject>("FootEff/perfect3"), geshihua);
+                    Instantiate(Resources.Load<GameObject>("FootEff/perfect3"), gameSceneCanvas);
                     GameControllerScript.Instance.upGolde = 0.9f;
                     break;
                 case 4:
-                    Instantiate(Resources.Load<GameObject>("FootEff/perfect4"), geshihua);
+                    Instantiate(Resources.Load<GameObject>("FootEff/perfect4"), gameSceneCanvas);
                     GameControllerScript.Instance.upGolde = 1.2f;
                     break;
                 default:
-                    Instantiate(Resources.Load<GameObject>("FootEff/perfect5"), geshihua);
+                    Instantiate(Resources.Load<GameObject>("FootEff/perfect5"), gameSceneCanvas);
                     GameControllerScript.Instance.upGolde = 1.5f;
                     break;
             }

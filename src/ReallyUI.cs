@@ -194,7 +194,7 @@ public class ReallyUI : MonoBehaviour
             idList.RemoveAt(ran);
         }
 
-        List<int> unusable = new List<int>();
+        List<int> usable = new List<int>();
 
         // Example with width 7 and radius 2: rows 1 to 5, columns 1 to 5, giving 25 cells for the
         // 8 tiles.
@@ -210,7 +210,7 @@ public class ReallyUI : MonoBehaviour
                 int center = height * width + 3;
                 if (i >= center - radius && i <= center + radius)
                 {
-                    unusable.Add(i);
+                    usable.Add(i);
                     Debug.Log(i);
                 }
             }
@@ -219,9 +219,9 @@ public class ReallyUI : MonoBehaviour
         // The area must hold at least 2*wordNum cells, or indexing the empty list fails.
         for (int i = 0; i < wordsList.Count; i++)
         {
-            int wordInLevelIndex = Random.Range(0, unusable.Count);
-            l[unusable[wordInLevelIndex]] = wordsList[i];
-            unusable.RemoveAt(wordInLevelIndex);
+            int wordInLevelIndex = Random.Range(0, usable.Count);
+            l[usable[wordInLevelIndex]] = wordsList[i];
+            usable.RemoveAt(wordInLevelIndex);
         }
 
 
