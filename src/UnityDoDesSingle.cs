@@ -14,24 +14,24 @@ public class UnityDoDesSingle<T> : MonoBehaviour where T : UnityEngine.Component
     {
         get
         {
-            if (UnityDoDesSingle<T>._ins == null)
+            if (_ins == null)
             {
                 GameObject obj = GameObject.Find(typeof(T).Name);
                 if(obj == null)
                 {
                     obj = new GameObject();
                     obj.name = typeof(T).Name;
-                    UnityDoDesSingle<T>._ins = obj.AddComponent<T>();
+                    _ins = obj.AddComponent<T>();
                     DontDestroyOnLoad(obj);
                 }
                 else
                 {
                     // An object found in the scene is not marked DontDestroyOnLoad, and
                     // GetComponent gives null if it lacks T.
-                    UnityDoDesSingle<T>._ins = obj.GetComponent<T>();
+                    _ins = obj.GetComponent<T>();
                 }
             }
-            return UnityDoDesSingle<T>._ins;
+            return _ins;
         }
     }
 }
